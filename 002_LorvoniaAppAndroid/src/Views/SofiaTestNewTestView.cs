@@ -1,0 +1,238 @@
+using System;
+using System.IO;
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Widget;
+using Cirrious.CrossCore;
+using Lorvonia.AppAndroid.UiHelpers;
+using Lorvonia.Core.Interfaces;
+using Lorvonia.Core.ViewModels;
+using Plugin.Media;
+using Plugin.Media.Abstractions;
+using Plugin.Permissions;
+using Plugin.Permissions.Abstractions;
+using ZXing.Mobile;
+
+namespace Lorvonia.AppAndroid.Views
+{
+    [Activity (Label = "Record test", Icon = "@drawable/icon_settings",  ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
+    public class SofiaTestNewTestView : _LorvoniaBaseMvxActivity
+    {
+        #region LifeCycle
+
+        protected override void OnCreate(Bundle bundle)
+        {
+            base.OnCreate(bundle);
+            SetContentView(Resource.Layout.sofia_test_new_test_view);
+            SofiaTestNewTestViewModel vm = (SofiaTestNewTestViewModel) ViewModel;
+            vm.SetResultButtonsCallback = SetResultButtons;
+
+            ImageView tickP = FindViewById<ImageView>(Resource.Id.sofia_new_test_tick_p);
+            tickP.Click += (o, e) =>
+            {
+                SetSelectedItem(1);
+            };
+            ImageView tickN = FindViewById<ImageView>(Resource.Id.sofia_new_test_tick_n);
+            tickN.Click += (o, e) =>
+            {
+                SetSelectedItem(2);
+            };
+            ImageView tickInd = FindViewById<ImageView>(Resource.Id.sofia_new_test_tick_ind);
+            tickInd.Click += (o, e) =>
+            {
+                SetSelectedItem(3);
+            };
+            ImageView unCheckP = FindViewById<ImageView>(Resource.Id.sofia_new_test_tick_p_unchecked);
+            unCheckP.Click += (o, e) =>
+            {
+                SetSelectedItem(1);
+            };
+            ImageView unCheckN = FindViewById<ImageView>(Resource.Id.sofia_new_test_tick_n_unchecked);
+            unCheckN.Click += (o, e) =>
+            {
+                SetSelectedItem(2);
+            };
+            ImageView unCheckInd = FindViewById<ImageView>(Resource.Id.sofia_new_test_tick_ind_unchecked);
+            unCheckInd.Click += (o, e) =>
+            {
+                SetSelectedItem(3);
+            };
+
+            Button btnBarCode = FindViewById<Button>(Resource.Id.dalrolia_rec_test_barcode);
+            btnBarCode.Click += btnBarCodeNumber_Click;
+
+            Button btnResultPhoto = FindViewById<Button>(Resource.Id.dalrolia_rec_test_add_photo);
+            btnResultPhoto.Click += BtnResultPhoto_Click;
+
+            SetResultButtons(null, false);
+        }
+
+        private async void BtnResultPhoto_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                var status = await CrossPermissions.Current.CheckPermissionStatusAsync(Permission.Camera);
+                if (status != PermissionStatus.Granted)
+                {
+                    var results = await CrossPermissions.Current.RequestPermissionsAsync(Permission.Camera);
+                    status = results[Permission.Camera];
+                }
+
+                if (status == PermissionStatus.Granted)
+                {
+                    await CrossMedia.Current.Initialize();
+
+                    if (!CrossMedia.Current.IsCameraAvailable || !CrossMedia.Current.IsTakePhotoSupported)
+                    {
+                        return;
+                    }
+
+                    var file = await CrossMedia.Current.TakePhotoAsync(new StoreCameraMediaOptions
+                    {
+                        Name = "test.jpg",
+                        AllowCropping = true,
+                        PhotoSize = PhotoSize.Medium
+                    });
+
+                    if (file != null)
+                    {
+                        Button btnResultPhoto = FindViewById<Button>(Resource.Id.dalrolia_rec_test_add_photo);
+                        btnResultPhoto.Hint = "";
+                        ImageView preview = FindViewById<ImageView>(Resource.Id.sofia_test_rec_test_preview_staticon);
+                        preview.SetImageBitmap(Android.Graphics.BitmapFactory.DecodeFile(file.Path));
+                        SofiaTestNewTestViewModel vm = (SofiaTestNewTestViewModel)ViewModel;
+                        vm.PhotoByteData = ReadFully(file.GetStream());
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        public static byte[] ReadFully(Stream input)
+        {
+            byte[] buffer = new byte[16*1024];
+            using (MemoryStream ms = new MemoryStream())
+            {
+                int read;
+                while ((read = input.Read(buffer, 0, buffer.Length)) > 0)
+                {
+                    ms.Write(buffer, 0, read);
+                }
+                return ms.ToArray();
+            }
+        }
+
+        private async void btnBarCodeNumber_Click(object sender, EventArgs e)
+        {
+            MobileBarcodeScanner.Initialize(Application);
+            MobileBarcodeScanner scanner = new MobileBarcodeScanner();
+            scanner.TopText = "Please hold the bar-code found on side of the test kit under the red line to scan. ";
+
+            var result = await scanner.Scan();
+
+            if (result != null)
+            {
+                Button btn = FindViewById<Button>(Resource.Id.dalrolia_rec_test_barcode);
+                btn.Text = result.Text;
+                SofiaTestNewTestViewModel vm = (SofiaTestNewTestViewModel)ViewModel;
+                vm.BarcodeNumber = result.Text;
+            }
+        }
+
+        #endregion
+
+        #region Buttons
+
+        public void SetSelectedItem(int result)
+        {
+            SofiaTestNewTestViewModel vm = (SofiaTestNewTestViewModel) ViewModel;
+            ImageView tickP = FindViewById<ImageView>(Resource.Id.sofia_new_test_tick_p);
+            ImageView tickN = FindViewById<ImageView>(Resource.Id.sofia_new_test_tick_n);
+            ImageView tickInd = FindViewById<ImageView>(Resource.Id.sofia_new_test_tick_ind);
+            switch (result)
+            {
+                case 1:
+                    vm.ResultP = true;
+                    vm.ResultN = false;
+                    vm.ResultI = false;
+                    tickP.Visibility = Android.Views.ViewStates.Visible;
+                    tickN.Visibility = Android.Views.ViewStates.Invisible;
+                    tickInd.Visibility = Android.Views.ViewStates.Invisible;
+                    break;
+                case 2:
+                    vm.ResultP = false;
+                    vm.ResultN = true; ;
+                    vm.ResultI = false;
+                    tickP.Visibility = Android.Views.ViewStates.Invisible;
+                    tickN.Visibility = Android.Views.ViewStates.Visible;
+                    tickInd.Visibility = Android.Views.ViewStates.Invisible;
+                    break;
+                case 3:
+                    vm.ResultP = false;
+                    vm.ResultN = false;
+                    vm.ResultI = true;
+                    tickP.Visibility = Android.Views.ViewStates.Invisible;
+                    tickN.Visibility = Android.Views.ViewStates.Invisible;
+                    tickInd.Visibility = Android.Views.ViewStates.Visible;
+                    break;
+            }
+            SetResultButtons(null, false);
+        }
+
+        public void SetResultButtons(object sender, bool display)
+        {
+            LinearLayout unchecked_buttons = FindViewById<LinearLayout>(Resource.Id.sofia_new_test_unchecked_buttons);
+            LinearLayout checked_buttons = FindViewById<LinearLayout>(Resource.Id.sofia_new_test_checked_buttons);
+            if (display)
+            {
+                unchecked_buttons.Visibility = Android.Views.ViewStates.Gone;
+                checked_buttons.Visibility = Android.Views.ViewStates.Visible;
+            }
+            else
+            {
+                unchecked_buttons.Visibility = Android.Views.ViewStates.Visible;
+                checked_buttons.Visibility = Android.Views.ViewStates.Gone;
+            }
+        }
+
+        #endregion
+
+        public override void OnWindowFocusChanged(bool hasFocus)
+        {
+            base.OnWindowFocusChanged(hasFocus);
+            SofiaTestNewTestViewModel vm = (SofiaTestNewTestViewModel)ViewModel;
+            vm.SetResultButtonsCallback = SetResultButtons;
+            int statusbarheight = getStatusBarHeight();
+            int[] location = new int[2];
+            RelativeLayout btnResultCircle = FindViewById<RelativeLayout>(Resource.Id.sofia_result_circle);
+            btnResultCircle.GetLocationInWindow(location);
+            vm.ButtonWidth = btnResultCircle.Width / 2;
+            vm.ButtonReasonX = location[0];
+            vm.ButtonReasonY = location[1] - statusbarheight;
+
+            RelativeLayout btnRadioOption = FindViewById<RelativeLayout>(Resource.Id.sofia_row_paid_form_radio_option);
+            btnRadioOption.GetLocationInWindow(location);
+            vm.ButtonSymptomsX = location[0];
+            vm.ButtonSymptomsY = location[1] - statusbarheight;
+        }
+
+        /// <summary>
+        /// Return with the status bar height.
+        /// </summary>
+        public int getStatusBarHeight()
+        {
+            int result = 0;
+            //1) Get the resource-ID of the status height
+            int resourceId = Resources.GetIdentifier("status_bar_height", "dimen", "android");
+            //2) Return the value of this recource=ID
+            if (resourceId > 0)
+            {
+                result = Resources.GetDimensionPixelSize(resourceId);
+            }
+            return result;
+        }
+    }
+}

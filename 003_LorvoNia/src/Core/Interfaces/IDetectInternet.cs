@@ -1,0 +1,10 @@
+namespace Lorvonia.Core.Interfaces
+{
+    public interface IDetectInternet
+    {
+        /// <summary>
+        /// Synchronous snapshot; the answer can change right after it returns.
+        /// </summary>
+        bool IsConnected();
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace Lorvonia.Core.Interfaces
+{
+    public interface INotifications
+    {
+        string EnableNotifcationsMessage { get; }
+        void RequestLocalPermissions();
+        bool AreLocalNotificationsEnabled();
+        /// <summary>
+        /// notifyTime's DateTime Kind is not fixed by this signature. repeat is a raw int with no
+        /// enum.
+        /// </summary>
+        void LocalNotification(int notificationId, string title, string description, string returningData, DateTime notifyTime, int repeat);
+        void ClearAll();
+    }
+}

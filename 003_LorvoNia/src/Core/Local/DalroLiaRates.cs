@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Xml.Serialization;
+using Lorvonia.Core.UiHelpers;
+
+namespace Lorvonia.Core.Local
+{
+    /// <summary>
+    /// Rate list loaded from embedded XML; a missing serializer or bad XML leaves the list empty.
+    /// </summary>
+    public class DalroLiaRates : List<DalroLiaRate>
+    {
+        public DalroLiaRates()
+        {
+            var thisAssembly = typeof(Titles).GetTypeInfo().Assembly;
+
+            // A null stream here makes the StreamReader throw, because that call is outside the
+            // try blocks.
+            var stream = thisAssembly.GetManifestResourceStream("Lorvonia.Core.Data.DalroLiaRates.xml");
+            XmlSerializer serializer = null;
+            using (var reader = new StreamReader(stream))
+            {
+                try
+                {
+                    serializer = new XmlSerializer(typeof(List<DalroLiaRate>));
+                }
+                catch { }
+
+                try
+                {
+
+                    this.AddRange((List<DalroLiaRate>)serializer.Deserialize(reader));
+                }
+                catch
+                {
+                }
+            }
+        }
+    }
+}
