@@ -65,7 +65,7 @@ namespace Lorvonia.Core.Comms
 
 		#region ICommunicationService implementation
 
-		ServiceResponse ICommunicationService.Get<T>(EndPoint endPoint, Dictionary<string, string> queryString,
+		public ServiceResponse Get<T>(EndPoint endPoint, Dictionary<string, string> queryString,
                                                      Dictionary<string, string> urlParameters, string token)
 		{
 			if (!IsConnected())
@@ -142,7 +142,7 @@ namespace Lorvonia.Core.Comms
 			return failureResponse;
 		}
 
-		ServiceResponse ICommunicationService.PostAsJsonAsync<T, TK>(EndPoint endPoint, TK data, string token)
+		public ServiceResponse PostAsJsonAsync<T, TK>(EndPoint endPoint, TK data, string token)
 		{
 			if (!IsConnected())
 				return new FailureResponse() { Message = "No internet connection found. Please check and try again" };
@@ -213,7 +213,7 @@ namespace Lorvonia.Core.Comms
 			return failureResponse;
 		}
 
-		ServiceResponse ICommunicationService.PostAsync<T, TK>(EndPoint endPoint, TK data, string token, bool sendDataOnQueryString)
+		public ServiceResponse PostAsync<T, TK>(EndPoint endPoint, TK data, string token, bool sendDataOnQueryString)
 		{
 			if (!IsConnected())
 				return new FailureResponse() { Message = "No internet connection found. Please check and try again" };

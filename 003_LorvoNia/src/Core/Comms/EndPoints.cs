@@ -63,7 +63,9 @@ namespace Lorvonia.Core.Comms
         ParkReceiptGenerate,
         ParkBookingsRefund,
 
-        Notes
+        Notes,
+
+        AddressFind
     }
 
     public interface ICommunicationService

@@ -58,7 +58,8 @@ namespace Lorvonia.Core.Comms
 			"Location/OccupancyByClientId",
 			"Park/Receipt/Generate",
             "Park/Bookings/Refund",
-			"Notes"
+			"Notes",
+			"Address/Find"
 		};
 
 		public ServiceBase()
@@ -77,7 +78,7 @@ namespace Lorvonia.Core.Comms
 		/// </summary>
 		public HttpClient GetHttpClient(string token = null)
 		{
-			var client = new HttpClient() { BaseAddress = new Uri("https://api.parking-service.example/core/") };
+			var client = new HttpClient() { BaseAddress = new Uri(Environment.GetEnvironmentVariable("LORVONIA_API_URL") ?? "https://api.parking-service.example/core/") };
 			client.DefaultRequestHeaders.Accept.Clear();
 			// Content-Type is not a valid request header, so it only goes in through
 			// TryAddWithoutValidation.

@@ -9,6 +9,6 @@ namespace Lorvonia.Core.Interfaces
         /// <summary>
         /// Returns nothing; the outcome arrives only through the handler.
         /// </summary>
-        void DisplayAlert(IMvxViewModel viewModel, AlertPopupBuilder alertPoupBuilder, EventHandler<AlertPopupResult> e);
+        void DisplayAlert(IMvxViewModel viewModel, AlertPopupBuilder alertPoupBuilder, EventHandler<AlertPopupResult> e = null);
     }
 }

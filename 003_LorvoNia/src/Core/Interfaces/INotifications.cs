@@ -11,7 +11,7 @@ namespace Lorvonia.Core.Interfaces
         /// notifyTime's DateTime Kind is not fixed by this signature. repeat is a raw int with no
         /// enum.
         /// </summary>
-        void LocalNotification(int notificationId, string title, string description, string returningData, DateTime notifyTime, int repeat);
+        void LocalNotification(int notificationId, string title, string description, string returningData, DateTime notifyTime, int repeat = 0);
         void ClearAll();
     }
 }

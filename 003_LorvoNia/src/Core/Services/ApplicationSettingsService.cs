@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Net;
 using Cirrious.CrossCore;
 using Lorvonia.Core.API;
 using Lorvonia.Core.Utilities;
@@ -7,7 +6,6 @@ using Lorvonia.Core.Services;
 using Lorvonia.Core.Enums;
 
 using Lorvonia.Core.Comms;
-using Lorvonia.Core.Helpers;
 
 namespace Lorvonia.Core.Services
 {
@@ -21,7 +19,7 @@ namespace Lorvonia.Core.Services
         /// Loads remote configuration for a channel; ClientId is sent only when clientId is 0 or
         /// more, so a negative value leaves it out.
         /// </summary>
-        public GetConfigurationResult GetConfiguration(int channelId, int clientId)
+        public GetConfigurationResult GetConfiguration(int channelId, int clientId = -1)
 		{
 			ICommunicationService commsService = new CommunicationService();
 			var headers = new Dictionary<string, string>();

@@ -12,7 +12,6 @@ using Cirrious.CrossCore;
 using Cirrious.CrossCore.Plugins;
 using Cirrious.MvvmCross.ViewModels;
 using Lorvonia.Core.Comms;
-using Lorvonia.Core.Helpers;
 
 namespace Lorvonia.Core.Services
 {

@@ -49,7 +49,7 @@ namespace Lorvonia.Core.Services
         string Username { get; set; }
         long UserId { get; set; }
 
-        Titles Title { get; set; }
+        Enums.Titles Title { get; set; }
         string FirstName { get; set; }
         string LastName { get; set; }
         string MobileNumber { get; set; }

@@ -5,10 +5,7 @@ using Lorvonia.Core.Comms;
 using Cirrious.CrossCore;
 using Lorvonia.Core.Enums;
 using Lorvonia.Core.Models;
-using Lorvonia.Core.Messages;
 using Lorvonia.Core.Utilities;
-using Lorvonia.Core.Helpers;
-using Lorvonia.Core.Models.API.UserManagement;
 using LorvoNia.Common.DomainEntities.Permit;
 using Lorvonia.Core.Models.Permit;
 using LorvoNia.Common.DomainEntities.UserManagement;
@@ -162,17 +159,17 @@ namespace Lorvonia.Core.Services
             // means "not consented".
             registerModel.UserSettings = new List<UserSettingDetails>();
             // add terms and conditions acceptance
-            registerModel.UserSettings.Add(new UserSettingDetails { TypeId = (int)UserSettingsType.AcceptedTermsAndConditions, Value = "True" });
+            registerModel.UserSettings.Add(new UserSettingDetails { TypeId = (int)UserSettingTypes.Lorvonia_user_terms_accepted, Value = "True" });
             // register for sms notifications
-            registerModel.UserSettings.Add(new UserSettingDetails { TypeId = (int)UserSettingsType.NotificationsSmsConfirmations, Value = optInConfirmationSMS ? "True" : "False" });
-            registerModel.UserSettings.Add(new UserSettingDetails { TypeId = (int)UserSettingsType.NotificationsSmsParkingReminders, Value = optInReminderSMS ? "True" : "False" });
+            registerModel.UserSettings.Add(new UserSettingDetails { TypeId = (int)UserSettingTypes.SMS_booking_confirmation_required, Value = optInConfirmationSMS ? "True" : "False" });
+            registerModel.UserSettings.Add(new UserSettingDetails { TypeId = (int)UserSettingTypes.SMS_booking_timeout_required, Value = optInReminderSMS ? "True" : "False" });
             // gdpr consent
             if (optInLorvoniaServices)
-                registerModel.UserSettings.Add(new UserSettingDetails { TypeId = (int)UserSettingsType.LetMeHearAboutOffers, Value = "True" });
+                registerModel.UserSettings.Add(new UserSettingDetails { TypeId = (int)UserSettingTypes.Optin_for_Lorvonia_contact_for_Lorvonia_services, Value = "True" });
             if (optInShareDetails)
-                registerModel.UserSettings.Add(new UserSettingDetails { TypeId = (int)UserSettingsType.ShareDataWithLocalAuthorities, Value = "True" });
+                registerModel.UserSettings.Add(new UserSettingDetails { TypeId = (int)UserSettingTypes.Optin_for_Lorvonia_to_share_data_with_partners, Value = "True" });
             if (optInCharity)
-                registerModel.UserSettings.Add(new UserSettingDetails { TypeId = (int)UserSettingsType.SmsRoundMeUp, Value = "True" }); //round up notifications
+                registerModel.UserSettings.Add(new UserSettingDetails { TypeId = (int)UserSettingTypes.Optin_for_charity_payment, Value = "True" }); //round up notifications
 
             var result = commService.PostAsJsonAsync<Token, RegisterBindingModel>(EndPoint.Register, registerModel, null);
 

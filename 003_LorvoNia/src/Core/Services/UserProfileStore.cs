@@ -38,7 +38,7 @@ namespace Lorvonia.Core.Services
         public string RefreshToken { get; set; }
         public string Username { get; set; }
         public long UserId { get; set; }
-        public Titles Title { get; set; }
+        public Enums.Titles Title { get; set; }
         public string FirstName { get; set; }
         public string LastName { get; set; }
         public string MobileNumber { get; set; }
@@ -146,7 +146,7 @@ namespace Lorvonia.Core.Services
 
             AccessToken = string.Empty;
             Username = string.Empty;
-            Title = Titles.Undefined;
+            Title = Enums.Titles.Undefined;
             FirstName = string.Empty;
             LastName = string.Empty;
             MobileNumber = string.Empty;
@@ -821,7 +821,7 @@ namespace Lorvonia.Core.Services
                             case UserSettingTypes.Lorvonia_user_terms_accepted:
                                 Preference_TermsAccepted = bool.Parse(us.Value);
                                 break;
-                            case UserSettingTypes.Obdavan_Pass_autorenew_enabled:
+                            case UserSettingTypes.Southend_Pass_autorenew_enabled:
                                 Preference_Pass_Autorenew = bool.Parse(us.Value);
                                 break;
                             case UserSettingTypes.User_Ethnicity:

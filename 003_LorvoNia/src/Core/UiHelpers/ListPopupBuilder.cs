@@ -35,7 +35,7 @@ namespace Lorvonia.Core.UiHelpers
         public bool Selected { get; set; }
         public Enums.IconTypes IconId { get; set; }
 
-        public ListItem(string title, long id, IconTypes iconId, bool selected = false)
+        public ListItem(string title, long id, IconTypes iconId = IconTypes.None, bool selected = false)
         {
             this.Title = title;
             this.Id = id;

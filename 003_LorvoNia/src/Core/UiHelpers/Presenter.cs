@@ -121,10 +121,10 @@ namespace Lorvonia.Core.UiHelpers
 				// Offers has no view model of its own; it sets up the shared web view with its
 				// address first and then opens it.
 				case MainViews.Offers:
-					// An empty overrideHtml and echoApiKey mean the page loads from baseUrl, and
-					// exiting it returns to no particular view.
-					_upStore.SetGenericWebView(title: "Special offers", hideTitle: true, baseUrl: "https://mobile.parkingvendor.example/Offers?clientid=4",
-						overrideHtml: "", echoApiKey: "", callingViewOnExit: MainViews.Undefined);
+					// An empty local file means the page loads from its URL, and exiting it returns to
+					// no particular view.
+					_upStore.SetGenericWebView(genericWebViewTitle: "Special offers", genericWebViewBackButton: true, genericWebViewURL: "https://mobile.parkingvendor.example/Offers?clientid=4",
+						genericWebViewLocalFilename: "", genericWebViewButtonTargetView: MainViews.Undefined);
 					typeToLaunch = typeof(ViewModels.GenericWebViewModel);
 					break;
 				case MainViews.GenericWeb:
@@ -156,11 +156,11 @@ namespace Lorvonia.Core.UiHelpers
 				{
 					// This must be set before the view model is shown, because it reads the test
 					// type from the store.
-					_upStore.QukTest_TestType = (int)DalroLiaManufacturers.Sofia;
+					_upStore.QukTest_TestType = (int)DalroLiaTypes.Sofia;
 				}
 				else
 				{
-                    _upStore.QukTest_TestType = (int)DalroLiaManufacturers.Lyra;
+                    _upStore.QukTest_TestType = (int)DalroLiaTypes.Lyra;
 				}
 
                 typeToLaunch = typeof(ViewModels.SofiaTestNewTestViewModel);

@@ -1,6 +1,5 @@
 using System;
 using LorvoNia.Common.DomainEntities.Parking;
-using LorvoNia.Common.DomainEntities.Parking.Enums;
 
 namespace Lorvonia.Core.UiHelpers
 {

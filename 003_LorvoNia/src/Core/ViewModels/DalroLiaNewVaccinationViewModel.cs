@@ -472,7 +472,7 @@ namespace Lorvonia.Core.ViewModels
                         _userProfileStore.AccessToken,
                         SelectedVaccineText,
                         longNoteJson,
-                        (int)ProductTypes.LorvoNia_Messenger,
+                        (int)NoteTypes.Vaccination,
                         _parkingCreateBookingResult.BookingResponse.TransactionId,
                         -1);
 
@@ -491,7 +491,7 @@ namespace Lorvonia.Core.ViewModels
                         _userProfileStore.AccessToken,
                         PostCodePlace,
                         longNoteJson2,
-                        (int)ProductTypes.DalroLia,
+                        (int)NoteTypes.Medisynq_user_tracking,
                         _userProfileStore.UserId,
                         -1);
                 }
@@ -540,7 +540,7 @@ namespace Lorvonia.Core.ViewModels
                     PreviousTransactionId = _parkingCreateBookingResult.BookingResponse.Extension ? 1 : -1, //Extension on bool, gives Prev TransId
                     StartLabel = "",
                     EndLabel = "",
-                    ProductTypeId = (int)ProductTypes.DalroLia,
+                    ProductTypeId = (int)ProductTypes.Medisynq,
                     TransactionStatusId = (int)BookingStatus.Active,
                     RateTypeName = _dalroLiaRates[_userProfileStore.RequestedParkingSessionDetails.Quantity].Name,
                 });

@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using Cirrious.CrossCore;
-using Cirrious.MvvmCross.Commands;
 using Cirrious.MvvmCross.ViewModels;
 using Lorvonia.Core.Enums;
 using Lorvonia.Core.Interfaces;

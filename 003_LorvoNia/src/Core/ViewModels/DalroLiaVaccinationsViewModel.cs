@@ -69,7 +69,7 @@ namespace Lorvonia.Core.ViewModels
 
             // Asks for notes on the selected transaction under the messenger product type, which
             // is the same type the vaccine note was saved with.
-            _userGetNotesResult = _userManagementService.GetNotes(_userProfileStore.AccessToken, (int)ProductTypes.LorvoNia_Messenger, selectedParkingSessionBasic.TransactionId, 0, 1);
+            _userGetNotesResult = _userManagementService.GetNotes(_userProfileStore.AccessToken, (int)NoteTypes.Vaccination, selectedParkingSessionBasic.TransactionId, 0, 1);
 
             if (_userGetNotesResult.Success)
             {

@@ -7,7 +7,6 @@ namespace Lorvonia.Core.ViewModels
     using Cirrious.MvvmCross.ViewModels;
     using LorvoNia.Common.DomainEntities.Parking;
     using Lorvonia.Core.API;
-    using Lorvonia.Core.Common.UIEntities.UIEntities;
     using Lorvonia.Core.Enums;
     using Lorvonia.Core.Interfaces;
     using Lorvonia.Core.Services;

@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using Cirrious.CrossCore;
-using Cirrious.MvvmCross.Commands;
 using Cirrious.MvvmCross.ViewModels;
 using Lorvonia.Core.API;
 using Lorvonia.Core.Enums;
@@ -12,7 +11,6 @@ using Lorvonia.Core.Interfaces;
 using Lorvonia.Core.Services;
 using Lorvonia.Core.UiHelpers;
 using LorvoNia.Common.DomainEntities.Parking;
-using LorvoNia.Common.DomainEntities.Payment;
 
 
 

@@ -1,5 +1,4 @@
 using Cirrious.CrossCore;
-using Cirrious.MvvmCross.Commands;
 using Cirrious.MvvmCross.ViewModels;
 using Lorvonia.Core.Enums;
 using Lorvonia.Core.Interfaces;

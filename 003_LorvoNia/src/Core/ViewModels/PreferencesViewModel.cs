@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Cirrious.MvvmCross.ViewModels;
-using Lorvonia.Core.Authentication;
 using Cirrious.CrossCore;
 using Lorvonia.Core.Interfaces;
 using Lorvonia.Core.API;
@@ -193,25 +192,25 @@ namespace Lorvonia.Core.ViewModels
 
                 List<UserSettingDetails> UserSettings = new List<UserSettingDetails>();
                 UserSettingDetails LorvoniaDataAccess = new UserSettingDetails();
-                LorvoniaDataAccess.TypeId = (int)UserSettingTypes.Prefs_LorvoniaDataAccess;
+                LorvoniaDataAccess.TypeId = (int)UserSettingTypes.Optin_for_Lorvonia_contact_for_Lorvonia_services;
                 // The locals share names with the properties, so "this." is needed to read the
                 // bound values.
                 LorvoniaDataAccess.Value = this.LorvoniaDataAccess ? "True" : "False";
 
                 UserSettingDetails LorvoniaDataShared = new UserSettingDetails();
-                LorvoniaDataShared.TypeId = (int)UserSettingTypes.Prefs_LorvoniaDataShared;
+                LorvoniaDataShared.TypeId = (int)UserSettingTypes.Optin_for_Lorvonia_to_share_data_with_partners;
                 LorvoniaDataShared.Value = this.LorvoniaDataShared ? "True" : "False";
 
                 UserSettingDetails RemindersRequired = new UserSettingDetails();
-                RemindersRequired.TypeId = (int)UserSettingTypes.Prefs_ParkingReminders;
+                RemindersRequired.TypeId = (int)UserSettingTypes.SMS_booking_timeout_required;
                 RemindersRequired.Value = this.RemindersRequired ? "True" : "False";
 
                 UserSettingDetails CharityPaymentOptedIn = new UserSettingDetails();
-                CharityPaymentOptedIn.TypeId = (int)UserSettingTypes.Prefs_CharityPaymentOptedIn;
+                CharityPaymentOptedIn.TypeId = (int)UserSettingTypes.Optin_for_charity_payment;
                 CharityPaymentOptedIn.Value = this.CharityPaymentOptedIn ? "True" : "False";
 
                 UserSettingDetails ConfirmSMSRequired = new UserSettingDetails();
-                ConfirmSMSRequired.TypeId = (int)UserSettingTypes.Prefs_ConfirmationSMSRequired;
+                ConfirmSMSRequired.TypeId = (int)UserSettingTypes.SMS_booking_confirmation_required;
                 ConfirmSMSRequired.Value = this.ConfirmationSMSRequired ? "True" : "False";
 
                 UserSettings.Add(LorvoniaDataAccess);
@@ -221,7 +220,7 @@ namespace Lorvonia.Core.ViewModels
                 UserSettings.Add(ConfirmSMSRequired);
 
                 UserSettingDetails ObdavanPassAutorenewal = new UserSettingDetails();
-                ObdavanPassAutorenewal.TypeId = (int)UserSettingTypes.Prefs_Pass_Autorenew;
+                ObdavanPassAutorenewal.TypeId = (int)UserSettingTypes.Southend_Pass_autorenew_enabled;
                 ObdavanPassAutorenewal.Value = this.ObdavanPassAutorenewal? "True" : "False";
                 UserSettings.Add(ObdavanPassAutorenewal);
 

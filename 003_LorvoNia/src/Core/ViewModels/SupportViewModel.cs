@@ -48,7 +48,7 @@ namespace Lorvonia.Core.ViewModels
             _userManagementService = userManagementService;
             _userProfileStore = userProfileStore;
 
-            _supportCategories = _supportCategories ?? new SupportCategories();
+            _supportCategories = _supportCategories ?? new Local.SupportCategories();
             // Defaults to the first category. The category list must therefore never be empty.
             _selectedSupportCategory = _supportCategories[0];
 

@@ -3,7 +3,6 @@ using Cirrious.CrossCore;
 using Cirrious.MvvmCross.ViewModels;
 using Lorvonia.Core.API;
 using Lorvonia.Core.Enums;
-using Lorvonia.Core.Helpers;
 using Lorvonia.Core.Interfaces;
 using Lorvonia.Core.Services;
 using Lorvonia.Core.UiHelpers;

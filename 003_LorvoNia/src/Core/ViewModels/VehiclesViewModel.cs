@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using Cirrious.MvvmCross.ViewModels;
-using Lorvonia.Core.Authentication;
 using Cirrious.CrossCore;
 using Lorvonia.Core.Interfaces;
 using Lorvonia.Core.API;

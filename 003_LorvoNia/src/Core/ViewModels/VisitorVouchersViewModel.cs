@@ -185,17 +185,17 @@ namespace Lorvonia.Core.ViewModels
                     paymentCard = _userProfileStore.GetDefaultPaymentCard();
                 }
             }
-            else if (_userProfileStore.RequestedParkingSessionDetails.PaymentCardId == (long)PaymentCardTypes.ApplePay)
+            else if (_userProfileStore.RequestedParkingSessionDetails.PaymentCardId == (long)Data.Constants.CreateParking_ApplePay)
             {
                 paymentCard = new PaymentCard();
                 paymentCard.MaskedCardNumber = "Apple Pay";
-                paymentCard.PaymentCardId = (long)PaymentCardTypes.ApplePay;
+                paymentCard.PaymentCardId = (long)Data.Constants.CreateParking_ApplePay;
             }
-            else if (_userProfileStore.RequestedParkingSessionDetails.PaymentCardId == (long)PaymentCardTypes.AndroidPay)
+            else if (_userProfileStore.RequestedParkingSessionDetails.PaymentCardId == (long)Data.Constants.CreateParking_AndroidPay)
             {
                 paymentCard = new PaymentCard();
                 paymentCard.MaskedCardNumber = "Android Pay";
-                paymentCard.PaymentCardId = (long)PaymentCardTypes.AndroidPay;
+                paymentCard.PaymentCardId = (long)Data.Constants.CreateParking_AndroidPay;
             }
             else
             {
@@ -635,7 +635,7 @@ namespace Lorvonia.Core.ViewModels
             {
                 if (details.IsEnabled == true)
                 {
-                    listPopupBuilder.ListItems.Add(new ListItem("Apple Pay", (long)PaymentCardTypes.ApplePay, IconTypes.None, false));
+                    listPopupBuilder.ListItems.Add(new ListItem("Apple Pay", (long)Data.Constants.CreateParking_ApplePay, IconTypes.None, false));
                 }
             }
 
@@ -660,11 +660,11 @@ namespace Lorvonia.Core.ViewModels
 
                 // A wallet selection is stored as the wallet's id rather than a card id.
                 // BuyVisitorCreditsAsync maps it back before the purchase call.
-                if (e.idSelected == (long)PaymentCardTypes.ApplePay)
+                if (e.idSelected == (long)Data.Constants.CreateParking_ApplePay)
                 {
                     _selectedPaymentCardText = "Apple Pay";
                     SelectedPaymentCardText = "Apple Pay";
-                    _userProfileStore.RequestedParkingSessionDetails.PaymentCardId = (long)PaymentCardTypes.ApplePay;
+                    _userProfileStore.RequestedParkingSessionDetails.PaymentCardId = (long)Data.Constants.CreateParking_ApplePay;
                     return;
                 }
                 _selectedPaymentCardText = _userProfileStore.PaymentCards[e.itemSelected].MaskedCardNumber;
@@ -847,7 +847,7 @@ namespace Lorvonia.Core.ViewModels
             // Button 2 = Cancel
             //
 
-            if (e.ButtonSelected == (int)AlertButtons.Button2)
+            if (e.ButtonSelected == (int)DialogButtons.Cancel)
             {
                 // Cancel has been selected
                 return;
@@ -911,7 +911,7 @@ namespace Lorvonia.Core.ViewModels
                     PreviousTransactionId = _permitsBookVisitorResult.VisitorBooking.Extension == true ? 1 : -1, // 1 == Extended
                     StartLabel = activeName,
                     EndLabel = (_permitsBookVisitorResult.VisitorBooking.EndTime) > DateTime.Now ? "Expires" : "Expired",
-                    ProductTypeId = (long)ProductTypes.Permit,
+                    ProductTypeId = (int)ProductTypes.Parking_Visitor_Booking,
                     TransactionStatusId = 4 // Success
 
                 });
@@ -963,7 +963,7 @@ namespace Lorvonia.Core.ViewModels
                 // already checked is not -1.
                 _permitsBookVisitorResult =
                     _permitsService.VisitorPermitsBookVisitorPermit(_userProfileStore.AccessToken,
-                                                                   (int)ProductTypes.Permit,
+                                                                   (int)ProductTypes.Parking_Visitor_Booking,
                                                                    DateTime.Now,
                                                                     _userProfileStore.VisitorPermitsUnused[_userProfileStore.RequestedParkingSessionDetails.VisitorBookingOptionIndex].RateId,
                                                                    (int)_userProfileStore.RequestedParkingSessionDetails.VehicleId,
@@ -1102,7 +1102,7 @@ namespace Lorvonia.Core.ViewModels
             // Button 2 = Cancel
             //
 
-            if (e.ButtonSelected == (int)AlertButtons.Button2)
+            if (e.ButtonSelected == (int)DialogButtons.Cancel)
             {
                 // Cancel has been selected
                 return;
@@ -1156,7 +1156,7 @@ namespace Lorvonia.Core.ViewModels
                     PreviousTransactionId = _permitsBuyCreditsResult.CreditBooking.Extension == true ? 1 : -1, // 1 == Extended
                     StartLabel = activeName,
                     EndLabel = (_permitsBuyCreditsResult.CreditBooking.EndTime) > DateTime.Now ? "Expires" : "Expired",
-                    ProductTypeId = (long)ProductTypes.PermitTopup,
+                    ProductTypeId = (int)ProductTypes.Parking_Visitor_Credit,
                     TransactionStatusId = 4 // Success
 
                 });
@@ -1203,7 +1203,7 @@ namespace Lorvonia.Core.ViewModels
 
                 // A wallet selection is stored in the session as the wallet's own id, but the
                 // purchase call is given -1 as the card id for it.
-                if (_userProfileStore.RequestedParkingSessionDetails.PaymentCardId == (long)PaymentCardTypes.ApplePay)
+                if (_userProfileStore.RequestedParkingSessionDetails.PaymentCardId == (long)Data.Constants.CreateParking_ApplePay)
                 {
                     paymentCardId = -1;
                 }

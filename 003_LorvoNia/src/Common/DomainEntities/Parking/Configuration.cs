@@ -16,6 +16,6 @@ namespace LorvoNia.Common.DomainEntities.Parking
 
         public int AdvertisingLevel { get; set; }
 
-        public Dictionary<string, object> Attributes { get; set; }
+        public Dictionary<string, Newtonsoft.Json.Linq.JObject> Attributes { get; set; }
     }
 }

@@ -46,7 +46,7 @@ namespace LorvoNia.Common.DomainEntities.Parking
 
         public int AdvertisingLevel { get; set; }
 
-        public IEnumerable<Rate> Rates { get; set; }
+        public List<Rate> Rates { get; set; }
 
         public IEnumerable<LocationTimings> LocationTimings { get; set; }
 

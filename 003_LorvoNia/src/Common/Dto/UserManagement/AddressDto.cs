@@ -7,7 +7,7 @@ namespace LorvoNia.Common.Dto.UserManagement
     /// <summary>
     /// Defines the <see cref="AddressDto" />.
     /// </summary>
-    public class AddressDto
+    public class AddressDto : Lorvonia.Core.Comms.SuccessResponse
     {
         /// <summary>
         /// Gets or sets the LineNumber1.
