@@ -15,7 +15,7 @@ namespace Lorvonia.AppAndroid.Views
 		{
 			base.OnCreate (bundle);
 
-			SetContentView (Resource.Layout.View_AboutLorvonia);
+			SetContentView (Resource.Layout.AboutLorvonia);
 
 			Android.Content.PM.PackageInfo pInfo;
 
@@ -33,7 +33,7 @@ namespace Lorvonia.AppAndroid.Views
 			// The installed VersionName is shown in the title bar.
 			Title = "About Lorvonia v" + pInfo.VersionName;
 
-			WebView webView = FindViewById<WebView>(Resource.Id.view_aboutmobon_web);
+			WebView webView = FindViewById<WebView>(Resource.Id.AboutLorvoniaWebView);
 
 			string htmlAddress = "https://mobile.gomobon.example/app/about/default.htm";
 

@@ -6,7 +6,6 @@ using Lorvonia.Core.UiHelpers;
 using Lorvonia.Core.Enums;
 using Android.Runtime;
 using Android.Util;
-using Lorvonia.Core.Config;
 using Android.Views;
 
 namespace Lorvonia.AppAndroid.Views
@@ -28,7 +27,7 @@ namespace Lorvonia.AppAndroid.Views
 
 			RequestWindowFeature(Android.Views.WindowFeatures.NoTitle);
 
-			SetContentView(Resource.Layout.Dialog_Alert);
+			SetContentView(Resource.Layout.AlertPopupDialog);
 
 			Window.Attributes.WindowAnimations = Resource.Style.DialogAnimationTopDown;
 
@@ -36,7 +35,7 @@ namespace Lorvonia.AppAndroid.Views
 			// SetContentView to have run first.
 			SetFields ();
 
-			Button button1 = FindViewById<Button> (Resource.Id.dlg_alert_buttna);
+			Button button1 = FindViewById<Button> (Resource.Id.AlertButton1);
 
 			button1.Click += (object sender, System.EventArgs e) => {
 
@@ -53,7 +52,7 @@ namespace Lorvonia.AppAndroid.Views
 
 			};
 
-			Button button2 = FindViewById<Button> (Resource.Id.dlg_alert_buttonb);
+			Button button2 = FindViewById<Button> (Resource.Id.AlertButton2);
 
 			button2.Click += (object sender, System.EventArgs e) => {
 
@@ -70,11 +69,11 @@ namespace Lorvonia.AppAndroid.Views
 		}
 
 		private void SetFields(){
-			Button buttonA = FindViewById<Button> (Resource.Id.dlg_alert_buttna);
-			Button buttonB = FindViewById<Button> (Resource.Id.dlg_alert_buttonb);
-			TextView textTitle = FindViewById<TextView> (Resource.Id.dlg_alert_title);
-			TextView textMessage = FindViewById<TextView> (Resource.Id.dlg_alert_message);
-			ImageView image = FindViewById<ImageView> (Resource.Id.dlg_alert_image);
+			Button buttonA = FindViewById<Button> (Resource.Id.AlertButton1);
+			Button buttonB = FindViewById<Button> (Resource.Id.AlertButton2);
+			TextView textTitle = FindViewById<TextView> (Resource.Id.AlertTitle);
+			TextView textMessage = FindViewById<TextView> (Resource.Id.AlertMessage);
+			ImageView image = FindViewById<ImageView> (Resource.Id.AlertIcon);
 
 			textTitle.Text= _alertPopupBuilder.Title;
 			textMessage.Text = _alertPopupBuilder.Message;
@@ -102,11 +101,11 @@ namespace Lorvonia.AppAndroid.Views
 			// An alert type not listed here keeps the image defined in the layout.
 			switch(_alertPopupBuilder.AlertType)
 			{
-				case AlertTypes.Warning:
+				case AlertTypes.Error:
 					image.SetImageDrawable(AndroidX.Core.Content.ContextCompat.GetDrawable (Context, Resource.Drawable.Icon_Warning));
 					break;
 
-				case AlertTypes.System_Error:
+				case AlertTypes.Success:
 					image.SetImageDrawable(AndroidX.Core.Content.ContextCompat.GetDrawable (Context, Resource.Drawable.checkout));
 					break;
 
@@ -131,7 +130,7 @@ namespace Lorvonia.AppAndroid.Views
 					textMessage.SetTextSize (ComplexUnitType.Dip, 14);
 					break;
 
-				case AlertTextSizes.Medium_Default:
+				case AlertTextSizes.Standard:
 					textMessage.SetTextSize (ComplexUnitType.Dip, 16);
 					break;
 			}

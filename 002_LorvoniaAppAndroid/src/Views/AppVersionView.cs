@@ -7,7 +7,6 @@ using Android.Widget;
 using Android.Runtime;
 using Android.Webkit;
 using Lorvonia.Core.UiHelpers;
-using Lorvonia.Core.PCL.Interfaces;
 using Cirrious.CrossCore;
 using Cirrious.MvvmCross.Droid.Views;
 
@@ -20,13 +19,13 @@ namespace Lorvonia.AppAndroid.Views
 		{
 			base.OnCreate (bundle);
 
-			SetContentView (Resource.Layout.View_About);
+			SetContentView (Resource.Layout.AppVersion);
 
 			// Get the user profile store
 			var ups = (UserProfileStore)Mvx.GetSingleton<IUserProfileStore>();
 
-			Button buttonSkip = FindViewById<Button>(Resource.Id.view_about_skip);
-			TextView textView = FindViewById<TextView>(Resource.Id.view_about_mobonapp);
+			Button buttonSkip = FindViewById<Button>(Resource.Id.SkipButton);
+			TextView textView = FindViewById<TextView>(Resource.Id.AppVersion_Instructions);
 
 			// When ForceAppUpgrade is set, the skip button is hidden, leaving the download as the
 			// only way forward shown here.

@@ -13,7 +13,7 @@ namespace Lorvonia.AppAndroid.Views
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
-            SetContentView(Resource.Layout.ChangePasswordView);
+            SetContentView(Resource.Layout.ChangePassword);
 		}
     }
 }

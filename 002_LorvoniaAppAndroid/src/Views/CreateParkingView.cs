@@ -17,7 +17,7 @@ namespace Lorvonia.AppAndroid.Views
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
-            SetContentView(Resource.Layout.CreateParkingView);
+            SetContentView(Resource.Layout.CreateParking);
 
             // Always true for a literal, so the background always loads. Failures are ignored so
             // the screen still opens.
@@ -51,10 +51,10 @@ namespace Lorvonia.AppAndroid.Views
             base.OnWindowFocusChanged(hasFocus);
             var VM = (CreateParkingViewModel)ViewModel;
 
-            var dynamicVehiclesButton = FindViewById<Button>(Resource.Id.Send_Vehicles);
-            var dynamicPaymentsButton = FindViewById<Button>(Resource.Id.Send_Payments);
-            var dynamicDurationButton = FindViewById<Button>(Resource.Id.Send_Durations);
-            var dynamicBookingButton = FindViewById<Button>(Resource.Id.Send_Bookings);
+            var dynamicVehiclesButton = FindViewById<Button>(Resource.Id.VehicleButton);
+            var dynamicPaymentsButton = FindViewById<Button>(Resource.Id.PaymentCardsButton);
+            var dynamicDurationButton = FindViewById<Button>(Resource.Id.DurationsButton);
+            var dynamicBookingButton = FindViewById<Button>(Resource.Id.BookingTypesButton);
             var dynamicSendButton = FindViewById<Button>(Resource.Id.Send_button);
 
             VM.ButtonWidth = dynamicVehiclesButton.Width;
@@ -95,12 +95,12 @@ namespace Lorvonia.AppAndroid.Views
 
         public void DispalyRailInfo(object sender, bool display)
         {
-            TableRow RailNumberRow = FindViewById<TableRow>(Resource.Id.parking_railnumberrow);
+            TableRow RailNumberRow = FindViewById<TableRow>(Resource.Id.tableRowRailInfo);
 
             if(display)
             {
                 RailNumberRow.Visibility = ViewStates.Visible;
-                var Row = FindViewById<TextView>(Resource.Id.parking_railnumber);
+                var Row = FindViewById<TextView>(Resource.Id.txtRailInfo);
                 // Selected is set so a marquee-style TextView can scroll long rail text.
                 Row.Selected = true;
 
@@ -115,7 +115,7 @@ namespace Lorvonia.AppAndroid.Views
 
         public void DisplaySelectDate(object sender, bool display)
         {
-            TableRow calendarDiv = FindViewById<TableRow>(Resource.Id.parking_calendarRow);
+            TableRow calendarDiv = FindViewById<TableRow>(Resource.Id.DateSelect_maintableRow);
 
             if (display)
             {
@@ -128,7 +128,7 @@ namespace Lorvonia.AppAndroid.Views
 
         public void DisplaySelectTime(object sender, bool display)
         {
-            TableRow timeRow = FindViewById<TableRow>(Resource.Id.parking_timeRow);
+            TableRow timeRow = FindViewById<TableRow>(Resource.Id.TimeSelect_maintableRow);
 
             if (display)
             {

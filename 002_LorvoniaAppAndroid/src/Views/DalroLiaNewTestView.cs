@@ -28,45 +28,45 @@ namespace Lorvonia.AppAndroid.Views
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
-            SetContentView(Resource.Layout.dalrolia_new_test_view);
+            SetContentView(Resource.Layout.DalroLiaNewTest);
             DalroLiaNewTestViewModel vm = (DalroLiaNewTestViewModel) ViewModel;
             vm.SetResultButtonsCallback = SetResultButtons;
 
-            ImageView tickC = FindViewById<ImageView>(Resource.Id.quik_new_test_tick_c);
+            ImageView tickC = FindViewById<ImageView>(Resource.Id.quikresult_C);
             tickC.Click += (o, e) =>
             {
                 SetSelectedItem(1);
             };
-            ImageView tickIgG = FindViewById<ImageView>(Resource.Id.quik_new_test_tick_igg);
+            ImageView tickIgG = FindViewById<ImageView>(Resource.Id.quikresult_IgG);
             tickIgG.Click += (o, e) =>
             {
                 SetSelectedItem(2);
             };
-            ImageView tickIgM = FindViewById<ImageView>(Resource.Id.quik_new_test_tick_igm);
+            ImageView tickIgM = FindViewById<ImageView>(Resource.Id.quikresult_IgM);
             tickIgM.Click += (o, e) =>
             {
                 SetSelectedItem(3);
             };
-            ImageView unCheckC = FindViewById<ImageView>(Resource.Id.quik_new_test_tick_c_unchecked);
+            ImageView unCheckC = FindViewById<ImageView>(Resource.Id.quikresult_C_back);
             unCheckC.Click += (o, e) =>
             {
                 SetSelectedItem(1);
             };
-            ImageView unCheckIgG = FindViewById<ImageView>(Resource.Id.quik_new_test_tick_igg_unchecked);
+            ImageView unCheckIgG = FindViewById<ImageView>(Resource.Id.quikresult_IgG_back);
             unCheckIgG.Click += (o, e) =>
             {
                 SetSelectedItem(2);
             };
-            ImageView unCheckIgM = FindViewById<ImageView>(Resource.Id.quik_new_test_tick_igm_unchecked);
+            ImageView unCheckIgM = FindViewById<ImageView>(Resource.Id.quikresult_IgM_back);
             unCheckIgM.Click += (o, e) =>
             {
                 SetSelectedItem(3);
             };
 
-            Button btnBarCode = FindViewById<Button>(Resource.Id.dalrolia_rec_test_barcode);
+            Button btnBarCode = FindViewById<Button>(Resource.Id.btnBarcodeNumber);
             btnBarCode.Click += btnBarCodeNumber_Click;
 
-            Button btnResultPhoto = FindViewById<Button>(Resource.Id.dalrolia_rec_test_add_photo);
+            Button btnResultPhoto = FindViewById<Button>(Resource.Id.btnResultPhoto);
             btnResultPhoto.Click += BtnResultPhoto_Click;
 
             SetResultButtons(null, false);
@@ -101,9 +101,9 @@ namespace Lorvonia.AppAndroid.Views
 
                     if (file != null)
                     {
-                        Button btnResultPhoto = FindViewById<Button>(Resource.Id.dalrolia_rec_test_add_photo);
+                        Button btnResultPhoto = FindViewById<Button>(Resource.Id.btnResultPhoto);
                         btnResultPhoto.Hint = "";
-                        ImageView preview = FindViewById<ImageView>(Resource.Id.dalrolia_rec_test_preview_staticon);
+                        ImageView preview = FindViewById<ImageView>(Resource.Id.ImgDalroLiaPhoto);
                         preview.SetImageBitmap(Android.Graphics.BitmapFactory.DecodeFile(file.Path));
                         DalroLiaNewTestViewModel vm = (DalroLiaNewTestViewModel)ViewModel;
                         vm.PhotoByteData = ReadFully(file.GetStream());
@@ -138,7 +138,7 @@ namespace Lorvonia.AppAndroid.Views
 
             if (result != null)
             {
-                Button btn = FindViewById<Button>(Resource.Id.dalrolia_rec_test_barcode);
+                Button btn = FindViewById<Button>(Resource.Id.btnBarcodeNumber);
                 btn.Text = result.Text;
                 DalroLiaNewTestViewModel vm = (DalroLiaNewTestViewModel)ViewModel;
                 vm.BarcodeNumber = result.Text;
@@ -153,9 +153,9 @@ namespace Lorvonia.AppAndroid.Views
         public void SetSelectedItem(int result)
         {
             DalroLiaNewTestViewModel vm = (DalroLiaNewTestViewModel) ViewModel;
-            ImageView tickC = FindViewById<ImageView>(Resource.Id.quik_new_test_tick_c);
-            ImageView tickIgG = FindViewById<ImageView>(Resource.Id.quik_new_test_tick_igg);
-            ImageView tickIgM = FindViewById<ImageView>(Resource.Id.quik_new_test_tick_igm);
+            ImageView tickC = FindViewById<ImageView>(Resource.Id.quikresult_C);
+            ImageView tickIgG = FindViewById<ImageView>(Resource.Id.quikresult_IgG);
+            ImageView tickIgM = FindViewById<ImageView>(Resource.Id.quikresult_IgM);
             switch (result)
             {
                 case 1:
@@ -199,13 +199,13 @@ namespace Lorvonia.AppAndroid.Views
             vm.SetResultButtonsCallback = SetResultButtons;
             int statusbarheight = getStatusBarHeight();
             int[] location = new int[2];
-            RelativeLayout btnResultCircle = FindViewById<RelativeLayout>(Resource.Id.quik_result_circle);
+            RelativeLayout btnResultCircle = FindViewById<RelativeLayout>(Resource.Id.rlDalroLiaNewTest_Reason);
             btnResultCircle.GetLocationInWindow(location);
             vm.ButtonWidth = btnResultCircle.Width / 2;
             vm.ButtonReasonX = location[0];
             vm.ButtonReasonY = location[1] - statusbarheight;
 
-            RelativeLayout btnRadioOption = FindViewById<RelativeLayout>(Resource.Id.row_paid_form_radio_option);
+            RelativeLayout btnRadioOption = FindViewById<RelativeLayout>(Resource.Id.rlDalroLiaNewTest_Symptoms);
             btnRadioOption.GetLocationInWindow(location);
             vm.ButtonSymptomsX = location[0];
             vm.ButtonSymptomsY = location[1] - statusbarheight;

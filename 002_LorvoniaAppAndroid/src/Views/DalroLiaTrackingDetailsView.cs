@@ -63,7 +63,7 @@ namespace Lorvonia.AppAndroid.Views
         {
             base.OnCreate(bundle);
 
-            SetContentView(Resource.Layout.DalroLiaTrackingDetailsView);
+            SetContentView(Resource.Layout.DalroLiaTrackingDetails);
 
             SupportMapFragment mapFragment = null;
 
@@ -74,7 +74,7 @@ namespace Lorvonia.AppAndroid.Views
                 supportMapFragmentCreated = true;
             }
 
-            var button = FindViewById<Button>(Resource.Id.BtnZoomAll);
+            var button = FindViewById<Button>(Resource.Id.btnViewAll);
             button.Click += (o, e) =>
             {
                 ZoomAllAnnotations(true);

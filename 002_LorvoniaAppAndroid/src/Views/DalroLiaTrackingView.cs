@@ -22,7 +22,7 @@ namespace Lorvonia.AppAndroid.Views
         {
             base.OnCreate(bundle);
 
-            SetContentView(Resource.Layout.DalroLiaTrackingView);
+            SetContentView(Resource.Layout.DalroLiaTracking);
 
             var vm = (DalroLiaTrackingViewModel)ViewModel;
 
@@ -62,7 +62,7 @@ namespace Lorvonia.AppAndroid.Views
             var tableLayout = FindViewById<LinearLayout>(Resource.Id.ListTableLayout);
             vm.ButtonWidth = tableLayout.Width;
 
-            var symptomsButton = FindViewById<Button>(Resource.Id.SymptomsButton);
+            var symptomsButton = FindViewById<Button>(Resource.Id.SelectSymptomsButton);
             symptomsButton.GetLocationInWindow(location);
             vm.ButtonSymptomsX = location[0];
             // GetLocationInWindow includes the status bar, so its height is subtracted to give a Y

@@ -97,7 +97,7 @@ namespace Lorvonia.AppAndroid.Views
         private async System.Threading.Tasks.Task InitializeLocationManager()
         {
             Xamarin.Essentials.Location location = null;
-            var locationSearchViewModel = (LocationSearchViewModel)ViewModel;
+            var locationSearchViewModel = (DalroLiaViewModel)ViewModel;
             try
             {
                 location = await Xamarin.Essentials.Geolocation.GetLastKnownLocationAsync();

@@ -23,7 +23,7 @@ namespace Lorvonia.AppAndroid.Views
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
-            SetContentView(Resource.Layout.edit_detailed_profile_view);
+            SetContentView(Resource.Layout.EditDetailedProfile);
             EditDetailedProfileViewModel vm = (EditDetailedProfileViewModel)this.ViewModel;
             vm.Setup();
         }
@@ -45,7 +45,7 @@ namespace Lorvonia.AppAndroid.Views
             locationX = location[0];
             vm.ButtonWidth = btnShowAgeOption.Width / 2;
 
-            Button btnShowAge = FindViewById<Button>(Resource.Id.row_profile_detail_age_radio_show);
+            Button btnShowAge = FindViewById<Button>(Resource.Id.btnYearOfBirth);
             btnShowAge.GetLocationInWindow(location);
             vm.ButtonAgeX = locationX;
             vm.ButtonAgeY = location[1] - statusbarheight;
@@ -55,27 +55,27 @@ namespace Lorvonia.AppAndroid.Views
             vm.ButtonVeryHighRiskX = locationX;
             vm.ButtonVeryHighRiskY = location[1] - statusbarheight;
 
-            Button btnHighRisk = FindViewById<Button>(Resource.Id.row_profile_detail_high_radio_show);
+            Button btnHighRisk = FindViewById<Button>(Resource.Id.btnHighRisk);
             btnHighRisk.GetLocationInWindow(location);
             vm.ButtonHighRiskX = locationX;
             vm.ButtonHighRiskY = location[1] - statusbarheight;
 
-            Button btnKeyWorker = FindViewById<Button>(Resource.Id.row_profile_detail_key_worker_radio_show);
+            Button btnKeyWorker = FindViewById<Button>(Resource.Id.btnKeyWorker);
             btnKeyWorker.GetLocationInWindow(location);
             vm.ButtonKeyWorkerX = locationX;
             vm.ButtonKeyWorkerY = location[1] - statusbarheight;
 
-            Button btnHealthWorker = FindViewById<Button>(Resource.Id.row_profile_detail_health_coare_worker_radio_show);
+            Button btnHealthWorker = FindViewById<Button>(Resource.Id.btnHealthWorker);
             btnHealthWorker.GetLocationInWindow(location);
             vm.ButtonHealthWorkerX = locationX;
             vm.ButtonHealthWorkerY = location[1] - statusbarheight;
 
-            Button btnEthnicity = FindViewById<Button>(Resource.Id.row_profile_detail_ethnicity_radio_group_show);
+            Button btnEthnicity = FindViewById<Button>(Resource.Id.btnEthnicity);
             btnEthnicity.GetLocationInWindow(location);
             vm.ButtonEthnicityX = locationX;
             vm.ButtonEthnicityY = location[1] - statusbarheight;
 
-            Button btnGender = FindViewById<Button>(Resource.Id.row_profile_detail_gender_radio_group_show);
+            Button btnGender = FindViewById<Button>(Resource.Id.btnGender);
             btnGender.GetLocationInWindow(location);
             vm.ButtonGenderX = locationX;
             vm.ButtonGenderY = location[1] - statusbarheight;

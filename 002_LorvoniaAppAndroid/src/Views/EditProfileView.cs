@@ -15,13 +15,13 @@ namespace Lorvonia.AppAndroid.Views
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
-            SetContentView(Resource.Layout.EditProfileView);
+            SetContentView(Resource.Layout.EditProfile);
 
             // Cast to the concrete store type, so the registered singleton must be a
             // UserProfileStore.
             var u = (UserProfileStore)Mvx.Mvx.GetSingleton<IUserProfileStore>();
             TableRow summaryMessageRow = FindViewById<TableRow>(Resource.Id.EditProfilePageSummaryMessageRow);
-            var Summary = FindViewById<TextView>(Resource.Id.EditProfilePageSummary);
+            var Summary = FindViewById<TextView>(Resource.Id.EditProfile_Instructions);
 
             // The summary row is shown only when no mobile number is stored.
             if (string.IsNullOrEmpty(u.MobileNumber))

@@ -46,7 +46,7 @@ namespace Lorvonia.AppAndroid.Views
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
-            SetContentView(Resource.Layout.FindParkingLocationView);
+            SetContentView(Resource.Layout.FindParkingLocation);
 
             SupportMapFragment mapFragment = null;
 
@@ -113,12 +113,12 @@ namespace Lorvonia.AppAndroid.Views
                 InitializeLocationManager();
             };
 
-            var Banner = SetBanner(this, "ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX", Resource.Id.BannerContainer);
+            var Banner = SetBanner(this, "ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX", Resource.Id.FindParkingBannerLayout);
 
             if(Banner != null)
             {
                 var BannerContainer = (TableRow)this.FindViewById(Resource.Id.BannerDivider);
-                var BannerContainerView = FindViewById<TableRow>(Resource.Id.BannerContainer);
+                var BannerContainerView = FindViewById<TableRow>(Resource.Id.FindParkingBannerLayout);
                 ViewGroup.MarginLayoutParams BannerContainerViewLayoutParams = (ViewGroup.MarginLayoutParams)BannerContainer.LayoutParameters;
                 // Adds the ad height to the divider's bottom margin, so the banner does not cover
                 // content.
@@ -254,7 +254,7 @@ namespace Lorvonia.AppAndroid.Views
             if (_currentPositionMarker == null)
             {
                 var Markers = new MarkerOptions();
-                Markers.SetTitle(Resources.GetString(Resource.String.your_current_location));
+                Markers.SetTitle(Resources.GetString(Resource.String.FindParking_YouAreHere));
                 Markers.SetPosition(Coordinates);
                 Markers.SetIcon(BitmapDescriptorFactory.FromResource(Resource.Drawable.parking_marker_user));
                 _currentPositionMarker = _googleMap.AddMarker(Markers);

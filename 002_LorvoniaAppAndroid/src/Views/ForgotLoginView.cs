@@ -19,7 +19,7 @@ namespace Lorvonia.AppAndroid.Views
 		{
 			base.OnCreate (bundle);
 
-            SetContentView(Resource.Layout.View_ForgotLogin);
+            SetContentView(Resource.Layout.ForgotLogin);
 
 			if (!string.IsNullOrEmpty("back1"))
 			{
@@ -37,13 +37,13 @@ namespace Lorvonia.AppAndroid.Views
 				catch{ }
 			}
 
-			var adBanner = SetBanner (this, "ca-app-pub-0000000000000000/0000000000", Resource.Id.view_forget_bottom);
+			var adBanner = SetBanner (this, "ca-app-pub-0000000000000000/0000000000", Resource.Id.ForgotBannerLayout);
 
 			// There is ad content
 			if (adBanner != null)
 			{
 				ScrollView scrollView = (ScrollView)this.FindViewById (Resource.Id.view_forgot_scrollview);
-				TableRow adFooter = FindViewById<TableRow> (Resource.Id.view_forget_bottom);
+				TableRow adFooter = FindViewById<TableRow> (Resource.Id.ForgotBannerLayout);
 
 				// Add some padding to the bottom of the scroll view...
 				ViewGroup.MarginLayoutParams newMarginParams = (ViewGroup.MarginLayoutParams)scrollView.LayoutParameters;

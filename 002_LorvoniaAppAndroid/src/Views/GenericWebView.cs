@@ -4,6 +4,7 @@ using Android.Widget;
 using Cirrious.CrossCore;
 using Cirrious.CrossCore.Droid.Platform;
 using Lorvonia.AppAndroid.UiHelpers;
+using Lorvonia.Core.UiHelpers;
 using Lorvonia.Core.Enums;
 using Lorvonia.Core.Interfaces;
 using Lorvonia.Core.Services;
@@ -20,15 +21,15 @@ namespace Lorvonia.AppAndroid.Views
         protected override void OnCreate(Android.OS.Bundle bundle)
         {
             base.OnCreate(bundle);
-            SetContentView(Resource.Layout.generic_web_view);
+            SetContentView(Resource.Layout.GenericWeb);
             UserProfileStore _userStore = (UserProfileStore)Mvx.GetSingleton<IUserProfileStore>();
 
             this.Title = _userStore.GenericWebViewTitle;
 
-            TableRow rowInstruction = FindViewById<TableRow>(Resource.Id.generic_web_view_instruction_row);
+            TableRow rowInstruction = FindViewById<TableRow>(Resource.Id.GenericWebtableRowInstructions);
             if (!string.IsNullOrEmpty(_userStore.GenericWebViewInstruction))
             {
-                TextView instruction = FindViewById<TextView>(Resource.Id.generic_web_view_instruction);
+                TextView instruction = FindViewById<TextView>(Resource.Id.GenericWebtextInstructions);
                 instruction.Text = _userStore.GenericWebViewInstruction;
                 switch (_userStore.GenericWebViewInstructionStyle)
                 {
@@ -46,10 +47,10 @@ namespace Lorvonia.AppAndroid.Views
                 rowInstruction.Visibility = Android.Views.ViewStates.Gone;
             }
 
-            TableRow rowButton = FindViewById<TableRow>(Resource.Id.generic_web_view_button_row);
+            TableRow rowButton = FindViewById<TableRow>(Resource.Id.GenericWebtableRowAction);
             if (!string.IsNullOrEmpty(_userStore.GenericWebViewButton))
             {
-                Button button = FindViewById<Button>(Resource.Id.generic_web_view_button);
+                Button button = FindViewById<Button>(Resource.Id.GenericWebActionButton);
                 button.Text = _userStore.GenericWebViewButton;
                 rowButton.Visibility = Android.Views.ViewStates.Visible;
             }
@@ -58,7 +59,7 @@ namespace Lorvonia.AppAndroid.Views
                 rowButton.Visibility = Android.Views.ViewStates.Gone;
             }
 
-            var webView = FindViewById<WebView>(Resource.Id.generic_web_view_web_view);
+            var webView = FindViewById<WebView>(Resource.Id.GenericWebView);
             webView.SetWebViewClient(new GenericWebViewClient());
             webView.Settings.CacheMode = Android.Webkit.CacheModes.NoCache;
             webView.Settings.JavaScriptEnabled = true;
@@ -93,9 +94,9 @@ namespace Lorvonia.AppAndroid.Views
                     view.StopLoading();
                 });
 
-                int toScreenId = Int32.Parse(url.ToString().Substring(url.ToString().IndexOf("lorvonia_") + 6));
+                int toScreenId = Int32.Parse(url.ToString().Substring(url.ToString().IndexOf("lorvonia_") + 9));
                 Presenter presenter = (Presenter)Mvx.GetSingleton<IPresenter>();
-                presenter.LaunchView((MainViews)toScreenId, SlideMode.None, MainViews.None, -1);
+                presenter.LaunchView((MainViews)toScreenId, SlideMode.Normal, MainViews.Undefined, -1);
 
                 return true;
             }

@@ -74,7 +74,7 @@ namespace Lorvonia.AppAndroid.Views
             InitializeLocationManager();
 
             // Set banner
-            SetBanner(this, "ca-app-pub-0000000000000000/0000000000", Resource.Id.adViewLocationDetails);
+            SetBanner(this, "ca-app-pub-0000000000000000/0000000000", Resource.Id.LocationDetailsBannerLayout);
         }
 
 

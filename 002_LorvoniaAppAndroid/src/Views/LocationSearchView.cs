@@ -48,11 +48,11 @@ namespace Lorvonia.AppAndroid.Views
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
-            SetContentView(Resource.Layout.NearestLocations);
+            SetContentView(Resource.Layout.LocationSearch);
 
             var viewModel = (LocationSearchViewModel)ViewModel;
 
-            var nearestLocationsListView = FindViewById<ListView>(Resource.Id.nearestLocationsList);
+            var nearestLocationsListView = FindViewById<ListView>(Resource.Id.NearestLocationsListView);
             nearestLocationsListView.ItemClick += OnNearestLocationsListViewItemClick;
 
             // The background image is optional; load failures are ignored.

@@ -2,11 +2,11 @@ using Android.App;
 using Android.Content;
 using Android.OS;
 using Android.Widget;
-using Lorvonia.Core.Config;
 using Lorvonia.Core.Services;
 using Lorvonia.Core.Interfaces;
 using Lorvonia.Core.Enums;
 using Lorvonia.AppAndroid.UiHelpers;
+using Lorvonia.Core.UiHelpers;
 using Cirrious.CrossCore;
 
 namespace Lorvonia.AppAndroid.Views
@@ -45,17 +45,17 @@ namespace Lorvonia.AppAndroid.Views
 
 					// Sign out clears stored credentials before the login view is launched, so the
 					// login view does not see the old session.
-					if (resourceId == Resource.Id.mainmenudialog_row_signout)
+					if (resourceId == Resource.Id.incSignOut)
 					{
 						// If the button clicked is sign out remove any remaining login credentials
 						var ups = (UserProfileStore)Mvx.GetSingleton<IUserProfileStore>();
 						ups.SignOut();
 
-						mainView = MainViews.LorvoniaLogin;
+						mainView = MainViews.Login;
 					}
 					// Delete account goes to the Support view with the support form prefilled,
 					// instead of opening a dedicated screen.
-					if (resourceId == Resource.Id.mainmenudialog_row_deleteaccount)
+					if (resourceId == Resource.Id.incDeleteAccount)
 					{
 						var ups = (UserProfileStore)Mvx.GetSingleton<IUserProfileStore>();
 
@@ -86,7 +86,7 @@ namespace Lorvonia.AppAndroid.Views
 
 			RequestWindowFeature(Android.Views.WindowFeatures.NoTitle);
 
-			SetContentView(Resource.Layout.Dialog_MainMenu);
+			SetContentView(Resource.Layout.MainMenuDialog);
 
 			LinearLayout layout = FindViewById<LinearLayout> (Resource.Id.mainmenudialog_backgroundalpha);
 
@@ -104,27 +104,27 @@ namespace Lorvonia.AppAndroid.Views
 				loggedIn = true;
 			}
 
-			SetButton (Resource.Id.mainmenudialog_row_mobonapp, "Lorvonia Login", Resource.Drawable.menuicon3, MainViews.LorvoniaLogin, !loggedIn);
-			SetButton (Resource.Id.mainmenudialog_row_signup, "Sign up", Resource.Drawable.menuicon5, MainViews.LorvoniaRegister, !loggedIn);
-			SetButton (Resource.Id.mainmenudialog_row_forgotlogin, "Forgot login details?", Resource.Drawable.menuicon7, MainViews.ForgotLogin, !loggedIn);
-			SetButton (Resource.Id.mainmenudialog_row_parking, "Parking", Resource.Drawable.menuicon6, MainViews.ParkingSpace, loggedIn);
+			SetButton (Resource.Id.incLogin, "Lorvonia Login", Resource.Drawable.menuicon3, MainViews.Login, !loggedIn);
+			SetButton (Resource.Id.incSignUp, "Sign up", Resource.Drawable.menuicon5, MainViews.SignUp, !loggedIn);
+			SetButton (Resource.Id.incForgot, "Forgot login details?", Resource.Drawable.menuicon7, MainViews.ForgotPassword, !loggedIn);
+			SetButton (Resource.Id.incParking, "Parking", Resource.Drawable.menuicon6, MainViews.LorvoniaParking, loggedIn);
 			// Rows passed show=false are always hidden, whatever the login state.
-			SetButton (Resource.Id.mainmenudialog_row_parkingpass, "Parking Pass", Resource.Drawable.menuicon8, MainViews.ParkingPermit, false);
-			SetButton (Resource.Id.mainmenudialog_row_visitors, "Visitors", Resource.Drawable.menuicon8, MainViews.VisitorVoucher, false);
-			SetButton (Resource.Id.mainmenudialog_row_mytests, string.Format("My tests", "Lorvonia"), Resource.Drawable.menuicon10, MainViews.ResidentPassPass, false);
-			SetButton (Resource.Id.mainmenudialog_row_mymovements, "My movements", Resource.Drawable.menuicon3, MainViews.Movements, false);
-			SetButton (Resource.Id.mainmenudialog_row_viewmap, "View map", Resource.Drawable.menuicon11, MainViews.ViewMap, false);
-			SetButton (Resource.Id.mainmenudialog_row_motorriskprofile, "Risk profile", Resource.Drawable.menuicon5, MainViews.PurchaseRPRVouchers, false);
-			SetButton (Resource.Id.mainmenudialog_row_editprofile, "Edit profile", Resource.Drawable.menuicon9, MainViews.UpdateProfile, loggedIn);
-			SetButton (Resource.Id.mainmenudialog_row_changepassword, "Change password", Resource.Drawable.menuicon7, MainViews.ChangePassword, loggedIn);
-			SetButton (Resource.Id.mainmenudialog_row_paymentcards, "Payment cards", Resource.Drawable.menuicon4, MainViews.PaymentCards, loggedIn);
-			SetButton (Resource.Id.mainmenudialog_row_vehicles, "Vehicles", Resource.Drawable.menuicon2, MainViews.Vehicles, loggedIn);
-			SetButton (Resource.Id.mainmenudialog_row_offers, "Special offers", Resource.Drawable.menuicon_offers, MainViews.OffersView, true);
-			SetButton (Resource.Id.mainmenudialog_row_preferences, "Preferences", Resource.Drawable.menuicon10, MainViews.Preferences, loggedIn);
-			SetButton (Resource.Id.mainmenudialog_row_support, "Support", Resource.Drawable.support, MainViews.Support, true);
-			SetButton (Resource.Id.mainmenudialog_row_deleteaccount, "Delete account", Resource.Drawable.Icon_Warning, MainViews.Support, loggedIn);
-			SetButton (Resource.Id.mainmenudialog_row_signout, "Sign out", Resource.Drawable.menuicon13, MainViews.LorvoniaLogin, loggedIn);
-			SetButton (Resource.Id.mainmenudialog_row_aboutmobon, "About Lorvonia", Resource.Drawable.info, MainViews.AboutLorvonia, true);
+			SetButton (Resource.Id.incParkingPass, "Parking Pass", Resource.Drawable.menuicon8, MainViews.ParkingPass, false);
+			SetButton (Resource.Id.incVisitors, "Visitors", Resource.Drawable.menuicon8, MainViews.VisitorVouchers, false);
+			SetButton (Resource.Id.incDalroLiaHome, string.Format("My tests", "Lorvonia"), Resource.Drawable.menuicon10, MainViews.DalroLiaHome, false);
+			SetButton (Resource.Id.incDalroLiaTracking, "My movements", Resource.Drawable.menuicon3, MainViews.DalroLiaTracking, false);
+			SetButton (Resource.Id.incDalroLiaTrackingDetails, "View map", Resource.Drawable.menuicon11, MainViews.DalroLiaTrackingDetails, false);
+			SetButton (Resource.Id.incEditDetailedProfile, "Risk profile", Resource.Drawable.menuicon5, MainViews.EditDetailedProfile, false);
+			SetButton (Resource.Id.incEditProfile, "Edit profile", Resource.Drawable.menuicon9, MainViews.EditProfile, loggedIn);
+			SetButton (Resource.Id.incChangePassword, "Change password", Resource.Drawable.menuicon7, MainViews.ChangePassword, loggedIn);
+			SetButton (Resource.Id.incPaymentCards, "Payment cards", Resource.Drawable.menuicon4, MainViews.PaymentCards, loggedIn);
+			SetButton (Resource.Id.incVehicles, "Vehicles", Resource.Drawable.menuicon2, MainViews.Vehicles, loggedIn);
+			SetButton (Resource.Id.incOffers, "Special offers", Resource.Drawable.menuicon_offers, MainViews.Offers, true);
+			SetButton (Resource.Id.incPreferences, "Preferences", Resource.Drawable.menuicon10, MainViews.Preferences, loggedIn);
+			SetButton (Resource.Id.incSupport, "Support", Resource.Drawable.support, MainViews.Support, true);
+			SetButton (Resource.Id.incDeleteAccount, "Delete account", Resource.Drawable.Icon_Warning, MainViews.Support, loggedIn);
+			SetButton (Resource.Id.incSignOut, "Sign out", Resource.Drawable.menuicon13, MainViews.Login, loggedIn);
+			SetButton (Resource.Id.incAboutLorvonia, "About Lorvonia", Resource.Drawable.info, MainViews.AboutLorvonia, true);
 
 
 			// Uses the right-to-left animation style so the menu slides in from the side where it

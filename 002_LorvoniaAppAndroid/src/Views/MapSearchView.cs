@@ -38,7 +38,7 @@ namespace Lorvonia.AppAndroid.Views
         {
             base.OnCreate(bundle);
 
-            SetContentView(Resource.Layout.MapSearchView);
+            SetContentView(Resource.Layout.MapSearch);
 
             SupportMapFragment mapFragment = null;
 
@@ -51,9 +51,9 @@ namespace Lorvonia.AppAndroid.Views
                 supportMapFragmentCreated = true;
             }
 
-            var button = FindViewById<Button>(Resource.Id.BtnFindMe);
+            var button = FindViewById<Button>(Resource.Id.btnFindMe);
             button.Click += BtnFindMe_Click;
-            var btnSearch = FindViewById<Button>(Resource.Id.BtnSearch);
+            var btnSearch = FindViewById<Button>(Resource.Id.btnSearch);
             btnSearch.Click += BtnSearch_Click;
 
             // mapFragment is null when no fragment was created here, in which case no map callback
@@ -69,7 +69,7 @@ namespace Lorvonia.AppAndroid.Views
 
         private void BtnSearch_Click(object sender, EventArgs e)
         {
-            EditText txtPlace = FindViewById<EditText>(Resource.Id.TxtPlace);
+            EditText txtPlace = FindViewById<EditText>(Resource.Id.txtPlace);
             txtPlace.ClearFocus();
             InputMethodManager inputManager = (InputMethodManager)GetSystemService(Android.Content.Context.InputMethodService);
             inputManager.HideSoftInputFromWindow(txtPlace.WindowToken, HideSoftInputFlags.None);
@@ -85,7 +85,7 @@ namespace Lorvonia.AppAndroid.Views
             {
                 try
                 {
-                    EditText txtPlace = FindViewById<EditText>(Resource.Id.TxtPlace);
+                    EditText txtPlace = FindViewById<EditText>(Resource.Id.txtPlace);
 
                     // API: Geocoding.GetLocationsAsync
                     var locations = await Xamarin.Essentials.Geocoding.GetLocationsAsync(txtPlace.Text);
@@ -121,7 +121,7 @@ namespace Lorvonia.AppAndroid.Views
 
         private void BtnFindMe_Click(object sender, EventArgs e)
         {
-            EditText txtPlace = FindViewById<EditText>(Resource.Id.TxtPlace);
+            EditText txtPlace = FindViewById<EditText>(Resource.Id.txtPlace);
             txtPlace.ClearFocus();
             InputMethodManager inputManager = (InputMethodManager)GetSystemService(Android.Content.Context.InputMethodService);
             inputManager.HideSoftInputFromWindow(txtPlace.WindowToken, HideSoftInputFlags.None);

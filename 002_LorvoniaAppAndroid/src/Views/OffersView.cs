@@ -13,9 +13,9 @@ namespace Lorvonia.AppAndroid.Views
 		{
 			base.OnCreate (bundle);
 
-			SetContentView (Resource.Layout.View_Web);
+			SetContentView (Resource.Layout.Offers);
 
-			WebView webView = FindViewById<WebView>(Resource.Id.view_web);
+			WebView webView = FindViewById<WebView>(Resource.Id.OffersWebView);
 
 			// A plain WebViewClient keeps link navigation inside this WebView instead of handing
 			// it to an external browser.

@@ -20,7 +20,7 @@ namespace Lorvonia.AppAndroid.Views
             base.OnCreate(bundle);
             SetContentView(Resource.Layout.Permits);
 
-            var listView = FindViewById<ListView>(Resource.Id.ParkingRequestsList);
+            var listView = FindViewById<ListView>(Resource.Id.PermitsListView);
             listView.ItemClick += OnItemClick;
         }
 
@@ -41,7 +41,7 @@ namespace Lorvonia.AppAndroid.Views
             e.View.SetBackgroundColor(new Android.Graphics.Color(ContextCompat.GetColor(this, Resource.Color.lightgrey)));
             
             var pupupMenu = new PopupMenu(this,e.View);
-            pupupMenu.Inflate(Resource.Menu.options);
+            pupupMenu.Inflate(Resource.Menu.permits_row_menu);
             
             pupupMenu.MenuItemClick += (s1, arg1) =>
             {
@@ -53,7 +53,7 @@ namespace Lorvonia.AppAndroid.Views
                 var action = arg1.Item.ItemId;
                 switch (action)
                 {
-                    case Resource.Id.action_delete:
+                    case Resource.Id.permits_menu_archive:
                         // e.Position is taken from the row that was clicked. It assumes the list
                         // has not been reordered while the menu was open.
                         viewModel.ArchivePermit(e.Position);

@@ -96,12 +96,12 @@ namespace Lorvonia.AppAndroid.Views
 
 		public override View GetView (int position, View convertView, ViewGroup parent)
 		{
-			View rowView = convertView ?? _activity.LayoutInflater.Inflate(Resource.Layout.View_PopList_ListRow, parent, false);
+			View rowView = convertView ?? _activity.LayoutInflater.Inflate(Resource.Layout.ListPopupRow, parent, false);
 
-			TextView title = rowView.FindViewById<TextView> (Resource.Id.poprow_title);
+			TextView title = rowView.FindViewById<TextView> (Resource.Id.ListPopupRowTextView);
 			title.Text = _list [position].Title;
 
-			ImageView iv = rowView.FindViewById<ImageView> (Resource.Id.poprow_icon);
+			ImageView iv = rowView.FindViewById<ImageView> (Resource.Id.ListPopupRowIcon);
 
 			// An IconId of -1 means the row has no icon, so the image view is hidden.
 			if ((int)_list [position].IconId == -1) {
@@ -131,11 +131,11 @@ namespace Lorvonia.AppAndroid.Views
 
 		private void SetFields()
 		{
-			ListView listView = FindViewById<ListView> (Resource.Id.list_view_popup);
-			Button titleBar = FindViewById<Button> (Resource.Id.list_popup_title_bar);
-			TableRow titleBarY = FindViewById<TableRow> (Resource.Id.list_popup_title_bar_y);
+			ListView listView = FindViewById<ListView> (Resource.Id.ListPopupitemsList);
+			Button titleBar = FindViewById<Button> (Resource.Id.ListPopupTitle);
+			TableRow titleBarY = FindViewById<TableRow> (Resource.Id.ListPopupTitleRow);
 
-			Button btnDoneMultiselect = FindViewById<Button> (Resource.Id.list_popup_done);
+			Button btnDoneMultiselect = FindViewById<Button> (Resource.Id.btnDoneMultiselect);
 
 			if (_multiSelect)
 			{
@@ -229,14 +229,14 @@ namespace Lorvonia.AppAndroid.Views
 
 			RequestWindowFeature(Android.Views.WindowFeatures.NoTitle);
 
-			SetContentView(Resource.Layout.Dialog_PopupList);
+			SetContentView(Resource.Layout.ListPopupDialog);
 
 			SetFields ();
 
-			Button btnDoneMultiselect = FindViewById<Button> (Resource.Id.list_popup_done);
+			Button btnDoneMultiselect = FindViewById<Button> (Resource.Id.btnDoneMultiselect);
 			btnDoneMultiselect.Click += BtnDoneMultiselect_Click;
 
-			ListView listView = FindViewById<ListView> (Resource.Id.list_view_popup);
+			ListView listView = FindViewById<ListView> (Resource.Id.ListPopupitemsList);
 
 			// Single-select reports the checked position and its Id, calls the callback, and then
 			// closes the dialog. In multi-select mode the Done button reports instead.
@@ -259,7 +259,7 @@ namespace Lorvonia.AppAndroid.Views
 
 		private void BtnDoneMultiselect_Click (object sender, System.EventArgs e) {
 
-			ListView listView = FindViewById<ListView> (Resource.Id.list_view_popup);
+			ListView listView = FindViewById<ListView> (Resource.Id.ListPopupitemsList);
 
 			ListPopupResult result = new ListPopupResult ();
 			result.CompletedDateTime = System.DateTime.Now;

@@ -24,45 +24,45 @@ namespace Lorvonia.AppAndroid.Views
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
-            SetContentView(Resource.Layout.sofia_test_new_test_view);
+            SetContentView(Resource.Layout.SofiaTestNewTest);
             SofiaTestNewTestViewModel vm = (SofiaTestNewTestViewModel) ViewModel;
             vm.SetResultButtonsCallback = SetResultButtons;
 
-            ImageView tickP = FindViewById<ImageView>(Resource.Id.sofia_new_test_tick_p);
+            ImageView tickP = FindViewById<ImageView>(Resource.Id.sofiaresult_P);
             tickP.Click += (o, e) =>
             {
                 SetSelectedItem(1);
             };
-            ImageView tickN = FindViewById<ImageView>(Resource.Id.sofia_new_test_tick_n);
+            ImageView tickN = FindViewById<ImageView>(Resource.Id.sofiaresult_N);
             tickN.Click += (o, e) =>
             {
                 SetSelectedItem(2);
             };
-            ImageView tickInd = FindViewById<ImageView>(Resource.Id.sofia_new_test_tick_ind);
+            ImageView tickInd = FindViewById<ImageView>(Resource.Id.sofiaresult_I);
             tickInd.Click += (o, e) =>
             {
                 SetSelectedItem(3);
             };
-            ImageView unCheckP = FindViewById<ImageView>(Resource.Id.sofia_new_test_tick_p_unchecked);
+            ImageView unCheckP = FindViewById<ImageView>(Resource.Id.sofiaresult_P_back);
             unCheckP.Click += (o, e) =>
             {
                 SetSelectedItem(1);
             };
-            ImageView unCheckN = FindViewById<ImageView>(Resource.Id.sofia_new_test_tick_n_unchecked);
+            ImageView unCheckN = FindViewById<ImageView>(Resource.Id.sofiaresult_N_back);
             unCheckN.Click += (o, e) =>
             {
                 SetSelectedItem(2);
             };
-            ImageView unCheckInd = FindViewById<ImageView>(Resource.Id.sofia_new_test_tick_ind_unchecked);
+            ImageView unCheckInd = FindViewById<ImageView>(Resource.Id.sofiaresult_I_back);
             unCheckInd.Click += (o, e) =>
             {
                 SetSelectedItem(3);
             };
 
-            Button btnBarCode = FindViewById<Button>(Resource.Id.dalrolia_rec_test_barcode);
+            Button btnBarCode = FindViewById<Button>(Resource.Id.btnBarcodeNumber);
             btnBarCode.Click += btnBarCodeNumber_Click;
 
-            Button btnResultPhoto = FindViewById<Button>(Resource.Id.dalrolia_rec_test_add_photo);
+            Button btnResultPhoto = FindViewById<Button>(Resource.Id.btnResultPhoto);
             btnResultPhoto.Click += BtnResultPhoto_Click;
 
             SetResultButtons(null, false);
@@ -97,9 +97,9 @@ namespace Lorvonia.AppAndroid.Views
 
                     if (file != null)
                     {
-                        Button btnResultPhoto = FindViewById<Button>(Resource.Id.dalrolia_rec_test_add_photo);
+                        Button btnResultPhoto = FindViewById<Button>(Resource.Id.btnResultPhoto);
                         btnResultPhoto.Hint = "";
-                        ImageView preview = FindViewById<ImageView>(Resource.Id.sofia_test_rec_test_preview_staticon);
+                        ImageView preview = FindViewById<ImageView>(Resource.Id.ImgSofiaTestPhoto);
                         preview.SetImageBitmap(Android.Graphics.BitmapFactory.DecodeFile(file.Path));
                         SofiaTestNewTestViewModel vm = (SofiaTestNewTestViewModel)ViewModel;
                         vm.PhotoByteData = ReadFully(file.GetStream());
@@ -135,7 +135,7 @@ namespace Lorvonia.AppAndroid.Views
 
             if (result != null)
             {
-                Button btn = FindViewById<Button>(Resource.Id.dalrolia_rec_test_barcode);
+                Button btn = FindViewById<Button>(Resource.Id.btnBarcodeNumber);
                 btn.Text = result.Text;
                 SofiaTestNewTestViewModel vm = (SofiaTestNewTestViewModel)ViewModel;
                 vm.BarcodeNumber = result.Text;
@@ -149,9 +149,9 @@ namespace Lorvonia.AppAndroid.Views
         public void SetSelectedItem(int result)
         {
             SofiaTestNewTestViewModel vm = (SofiaTestNewTestViewModel) ViewModel;
-            ImageView tickP = FindViewById<ImageView>(Resource.Id.sofia_new_test_tick_p);
-            ImageView tickN = FindViewById<ImageView>(Resource.Id.sofia_new_test_tick_n);
-            ImageView tickInd = FindViewById<ImageView>(Resource.Id.sofia_new_test_tick_ind);
+            ImageView tickP = FindViewById<ImageView>(Resource.Id.sofiaresult_P);
+            ImageView tickN = FindViewById<ImageView>(Resource.Id.sofiaresult_N);
+            ImageView tickInd = FindViewById<ImageView>(Resource.Id.sofiaresult_I);
             switch (result)
             {
                 case 1:
@@ -207,13 +207,13 @@ namespace Lorvonia.AppAndroid.Views
             vm.SetResultButtonsCallback = SetResultButtons;
             int statusbarheight = getStatusBarHeight();
             int[] location = new int[2];
-            RelativeLayout btnResultCircle = FindViewById<RelativeLayout>(Resource.Id.sofia_result_circle);
+            RelativeLayout btnResultCircle = FindViewById<RelativeLayout>(Resource.Id.rlSofiaTestNewTest_Reason);
             btnResultCircle.GetLocationInWindow(location);
             vm.ButtonWidth = btnResultCircle.Width / 2;
             vm.ButtonReasonX = location[0];
             vm.ButtonReasonY = location[1] - statusbarheight;
 
-            RelativeLayout btnRadioOption = FindViewById<RelativeLayout>(Resource.Id.sofia_row_paid_form_radio_option);
+            RelativeLayout btnRadioOption = FindViewById<RelativeLayout>(Resource.Id.rlSofiaTestNewTest_Symptoms);
             btnRadioOption.GetLocationInWindow(location);
             vm.ButtonSymptomsX = location[0];
             vm.ButtonSymptomsY = location[1] - statusbarheight;

@@ -20,7 +20,7 @@ namespace Lorvonia.AppAndroid.Views
 
 			var viewModel = (VisitorVouchersViewModel)ViewModel;
 
-			SetContentView (Resource.Layout.View_Visitors);
+			SetContentView (Resource.Layout.VisitorVouchers);
 
 			// Called after SetContentView, so the view model is set up only once the layout has
 			// been inflated.
@@ -37,11 +37,11 @@ namespace Lorvonia.AppAndroid.Views
 
 			var viewModel = (VisitorVouchersViewModel)ViewModel;
 
-			Button buttonVehicles = FindViewById<Button>(Resource.Id.view_visitors_vehicles);
-			Button buttonPaymentCards = FindViewById<Button>(Resource.Id.view_visitors_paymentcards);
-			Button buttonPermitList = FindViewById<Button>(Resource.Id.view_visitors_permitlist);
-			Button buttonAvailableCredit = FindViewById<Button>(Resource.Id.view_visitors_availablecredit);
-			Button buttonPurchaseOptions = FindViewById<Button>(Resource.Id.view_visitors_purchaseoptions);
+			Button buttonVehicles = FindViewById<Button>(Resource.Id.VisitorVehicleButton);
+			Button buttonPaymentCards = FindViewById<Button>(Resource.Id.PaymentCardsButton);
+			Button buttonPermitList = FindViewById<Button>(Resource.Id.PermitListButton);
+			Button buttonAvailableCredit = FindViewById<Button>(Resource.Id.AvailableCreditButton);
+			Button buttonPurchaseOptions = FindViewById<Button>(Resource.Id.PurchaseOptionsButton);
 
 			// All buttons are assumed to share the width of the vehicles button.
 			viewModel.ButtonWidth = buttonVehicles.Width;
