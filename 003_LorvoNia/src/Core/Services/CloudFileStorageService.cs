@@ -36,7 +36,7 @@ namespace Lorvonia.Core.Services
 		private HttpClient GetHttpClient(string token = null)
         {
 			HttpClient httpClient = new HttpClient();
-			httpClient.BaseAddress = new Uri("https://api.parkingvendor.example/StorageService/");
+			httpClient.BaseAddress = new Uri(Environment.GetEnvironmentVariable("LORVONIA_STORAGE_URL") ?? "https://api.parkingvendor.example/StorageService/");
 			httpClient.DefaultRequestHeaders.Accept.Clear();
 			httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 			httpClient.DefaultRequestHeaders.Add(HttpRequestHeader.Expect.ToString(), "100-continue");
@@ -70,7 +70,7 @@ namespace Lorvonia.Core.Services
                     var request = new FormUrlEncodedContent(keyValues);
                     // Blocks on .Result, so calling this on the UI thread freezes the UI and may
                     // deadlock where there is a synchronization context.
-                    var response = client.PostAsync("https://login.microsoftonline.com/<tenant-id>/oauth2/token",
+                    var response = client.PostAsync(Environment.GetEnvironmentVariable("LORVONIA_STORAGE_TOKEN_URL") ?? "https://login.microsoftonline.com/<tenant-id>/oauth2/token",
                                                     request).Result;
                     if (response.IsSuccessStatusCode)
                     {
