@@ -70,6 +70,7 @@ namespace Lorvonia.AppAndroid {
 			public const int sofia_new_test_unchecked_buttons = 2131362508;
 			public const int view_forgot_image = 2131362509;
 			public const int view_forgot_scrollview = 2131362510;
+			public const int ContinueButton = 2131362511;
 		}
 		
 		public partial class Style {

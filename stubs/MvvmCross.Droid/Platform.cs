@@ -29,10 +29,17 @@ namespace Cirrious.MvvmCross.Droid.Platform
     {
         private readonly List<Activity> _live = new List<Activity>();
 
+        /// <summary>The top of the device's activity stack; without one, the last Mvx activity created or resumed.</summary>
         public Activity Activity
         {
             get
             {
+                var top = Android.Stubs.ActivityStack.Top;
+                if (top != null)
+                {
+                    return top;
+                }
+
                 lock (_live)
                 {
                     return _live.Count == 0 ? null : _live[_live.Count - 1];

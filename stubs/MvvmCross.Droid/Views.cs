@@ -1,7 +1,8 @@
 // Stand-in: small working replacement of the MvvmCross 3.5 Android view members the app calls
 // (Cirrious.MvvmCross.Droid.Views): the Mvx activity that gets its view model when created, the splash
 // activity that runs the setup and the app start, the presenter that starts the activity named like a view
-// model (FooViewModel -> FooView) and closes the top one, and the view dispatcher on the UI thread.
+// model (FooViewModel -> FooView) and closes the top one, and the view dispatcher on the UI thread. The
+// activity binds its layout to the view model (Binding.cs).
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
@@ -13,6 +14,7 @@ using AndroidX.Fragment.App;
 using Cirrious.CrossCore;
 using Cirrious.CrossCore.Droid.Platform;
 using Cirrious.CrossCore.Exceptions;
+using Cirrious.MvvmCross.Binding.Droid.Binders;
 using Cirrious.MvvmCross.Droid.Platform;
 using Cirrious.MvvmCross.ViewModels;
 using Cirrious.MvvmCross.Views;
@@ -55,6 +57,8 @@ namespace Cirrious.MvvmCross.Droid.Views
     /// </summary>
     public abstract class MvxActivity : FragmentActivity, IMvxAndroidView
     {
+        private IDisposable _bindings;
+
         public IMvxViewModel ViewModel { get; set; }
 
         protected override void OnCreate(Bundle bundle)
@@ -85,6 +89,12 @@ namespace Cirrious.MvvmCross.Droid.Views
         protected override void OnDestroy()
         {
             base.OnDestroy();
+            if (_bindings != null)
+            {
+                _bindings.Dispose();
+                _bindings = null;
+            }
+
             var lifetime = Lifetime;
             if (lifetime != null)
             {
@@ -92,10 +102,20 @@ namespace Cirrious.MvvmCross.Droid.Views
             }
         }
 
-        /// <summary>Inflates the layout (binding it to the view model comes with the layout inflation).</summary>
+        /// <summary>Inflates the layout, then binds its MvxBind attributes to the view model.</summary>
         public override void SetContentView(int layoutResId)
         {
             base.SetContentView(layoutResId);
+            if (_bindings != null)
+            {
+                _bindings.Dispose();
+                _bindings = null;
+            }
+
+            if (ViewModel != null)
+            {
+                _bindings = MvxLayoutBinder.Bind(Window.DecorView, ViewModel);
+            }
         }
 
         private static IMvxAndroidActivityLifetimeListener Lifetime

@@ -1,6 +1,6 @@
 // Stand-in: Android.App of Mono.Android (activities with their lifecycle, the application, dialogs and the
-// alert dialog builder). The host drives the lifecycle through the Perform* calls, as Android's own
-// activity thread would; nothing here draws.
+// alert dialog builder). Android.Stubs.ActivityStack drives the lifecycle through the Perform* calls, as
+// Android's own activity thread would; nothing here draws.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -202,17 +202,7 @@ namespace Android.App
             }
 
             IsFinishing = true;
-            var finish = Device.FinishActivity;
-            if (finish != null)
-            {
-                finish(this);
-            }
-            else
-            {
-                PerformPause();
-                PerformStop();
-                PerformDestroy();
-            }
+            ActivityStack.Finish(this);
         }
 
         // The host's calls into the lifecycle.
@@ -261,9 +251,13 @@ namespace Android.App
         {
             Context = context;
             Window = new Window(context);
+            OwnerActivity = context as Activity;
         }
 
         public Context Context { get; private set; }
+
+        /// <summary>The activity the dialog belongs to (the one it was made with); it closes with it.</summary>
+        public Activity OwnerActivity { get; set; }
 
         public Window Window { get; private set; }
 
@@ -317,7 +311,10 @@ namespace Android.App
             if (!IsShowing)
             {
                 IsShowing = true;
-                Device.OpenDialogs.Add(this);
+                lock (Device.OpenDialogs)
+                {
+                    Device.OpenDialogs.Add(this);
+                }
             }
         }
 
@@ -326,7 +323,10 @@ namespace Android.App
             if (IsShowing)
             {
                 IsShowing = false;
-                Device.OpenDialogs.Remove(this);
+                lock (Device.OpenDialogs)
+                {
+                    Device.OpenDialogs.Remove(this);
+                }
             }
         }
     }

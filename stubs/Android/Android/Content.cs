@@ -58,21 +58,10 @@ namespace Android.Content
             return Permission.Granted;
         }
 
-        /// <summary>Hands the intent to the host; with no host the activity is created, started and resumed here.</summary>
+        /// <summary>The activity starts on the UI queue (Android.Stubs.ActivityStack); an intent for another app is recorded.</summary>
         public virtual void StartActivity(Intent intent)
         {
-            var start = Device.StartActivity;
-            if (start != null)
-            {
-                start(this, intent);
-                return;
-            }
-
-            var activity = (Activity)Activator.CreateInstance(intent.ActivityType);
-            activity.Intent = intent;
-            activity.PerformCreate(null);
-            activity.PerformStart();
-            activity.PerformResume();
+            ActivityStack.Start(this, intent);
         }
 
         public void StartActivity(Type type)
@@ -93,6 +82,19 @@ namespace Android.Content
         {
             ActivityType = type;
         }
+
+        public const string ActionView = "android.intent.action.VIEW";
+
+        /// <summary>An intent for another app, such as the browser or the store, to show the data.</summary>
+        public Intent(string action, Android.Net.Uri uri)
+        {
+            Action = action;
+            Data = uri;
+        }
+
+        public string Action { get; private set; }
+
+        public Android.Net.Uri Data { get; private set; }
 
         /// <summary>The activity class the intent starts.</summary>
         public Type ActivityType { get; set; }
@@ -237,10 +239,11 @@ namespace Android.Content.Res
             return 0;
         }
 
-        /// <summary>The string's text; the app carries no string values here, so it is the resource's name.</summary>
+        /// <summary>The string's text from Resources/values, else the resource's name.</summary>
         public string GetString(int id)
         {
-            return GetResourceEntryName(id) ?? string.Empty;
+            var name = GetResourceEntryName(id);
+            return name == null ? string.Empty : Layouts.StringValue(name) ?? name;
         }
 
         /// <summary>A colour for a colour resource, judged by its name (white, grey, black).</summary>

@@ -17,6 +17,7 @@ namespace Android
             public const string ReadExternalStorage = "android.permission.READ_EXTERNAL_STORAGE";
             public const string AccessNetworkState = "android.permission.ACCESS_NETWORK_STATE";
             public const string AccessWifiState = "android.permission.ACCESS_WIFI_STATE";
+            public const string PostNotifications = "android.permission.POST_NOTIFICATIONS";
         }
     }
 }

@@ -365,7 +365,7 @@ namespace Android.Views
         }
     }
 
-    /// <summary>Makes the view tree of a layout resource; the host supplies the layouts.</summary>
+    /// <summary>Makes the view tree of a layout resource (Device.InflateLayout reads the app's layout files).</summary>
     public class LayoutInflater : Java.Lang.Object
     {
         public LayoutInflater(Context context)
@@ -386,7 +386,11 @@ namespace Android.Views
 
             if (root != null && attachToRoot)
             {
-                root.AddView(view);
+                if (view != root)
+                {
+                    root.AddView(view);
+                }
+
                 return root;
             }
 
@@ -414,7 +418,7 @@ namespace Android.Views
         void Clear();
     }
 
-    /// <summary>Fills a menu from a menu resource; the host supplies the menus.</summary>
+    /// <summary>Fills a menu from a menu resource (Device.InflateMenu reads the app's menu files).</summary>
     public class MenuInflater : Java.Lang.Object
     {
         private readonly Context _context;

@@ -1,6 +1,6 @@
 // Stand-in: Android.Widget of Mono.Android: text views and fields that keep their text (and raise
-// AfterTextChanged), buttons, check boxes, images, layouts, lists with adapters, choice modes and item
-// clicks, popup menus and toasts (kept for the host to read).
+// AfterTextChanged), buttons, check boxes, switches and radio buttons, images, layouts, lists with adapters,
+// choice modes and item clicks, spinners, popup menus and toasts (kept for the host to read).
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -79,7 +79,13 @@ namespace Android.Widget
 
         public CompoundButton(Context context) : base(context)
         {
-            Click += (s, e) => Checked = !Checked;
+            Click += (s, e) => Toggle();
+        }
+
+        /// <summary>What a tap does to the check mark.</summary>
+        public virtual void Toggle()
+        {
+            Checked = !Checked;
         }
 
         public bool Checked
@@ -117,6 +123,72 @@ namespace Android.Widget
     public class CheckBox : CompoundButton
     {
         public CheckBox(Context context) : base(context)
+        {
+        }
+    }
+
+    public class Switch : CompoundButton
+    {
+        public Switch(Context context) : base(context)
+        {
+        }
+    }
+
+    /// <summary>A tap checks it (never unchecks it) and unchecks the other radio buttons of its group.</summary>
+    public class RadioButton : CompoundButton
+    {
+        public RadioButton(Context context) : base(context)
+        {
+        }
+
+        public override void Toggle()
+        {
+            if (Checked)
+            {
+                return;
+            }
+
+            var group = Parent as RadioGroup;
+            if (group != null)
+            {
+                for (var i = 0; i < group.ChildCount; i++)
+                {
+                    var other = group.GetChildAt(i) as RadioButton;
+                    if (other != null && other != this)
+                    {
+                        other.Checked = false;
+                    }
+                }
+            }
+
+            Checked = true;
+        }
+    }
+
+    public class RadioGroup : LinearLayout
+    {
+        public RadioGroup(Context context) : base(context)
+        {
+        }
+    }
+
+    public class ImageButton : ImageView
+    {
+        public ImageButton(Context context) : base(context)
+        {
+        }
+    }
+
+    public class Spinner : AdapterView
+    {
+        public Spinner(Context context) : base(context)
+        {
+        }
+    }
+
+    public class TableLayout : LinearLayout
+    {
+        public TableLayout(Context context) : base(context)
         {
         }
     }

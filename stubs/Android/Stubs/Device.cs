@@ -1,6 +1,7 @@
 // Stand-in: the device behind the Android stand-in (no real library): the knobs the host (examples/Device,
-// tests) sets and the state it reads: the UI thread, activity starts, layout and menu inflation, open
-// dialogs, toasts, location, display, network, the camera's next scan and photo, and the geocoding table.
+// tests) sets and the state it reads: the UI thread, layout and menu inflation, open dialogs, toasts, intents
+// for other apps, crashes, location, display, network, the camera's next scan and photo, and the geocoding
+// table.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -49,17 +50,37 @@ namespace Android.Stubs
         /// <summary>The app's assembly (its Resource class and activities); the first activity made sets it.</summary>
         public static Assembly AppAssembly { get; set; }
 
-        /// <summary>Starts the activity the intent names; without a host it is created, started and resumed.</summary>
-        public static Action<Context, Intent> StartActivity { get; set; }
+        /// <summary>Builds the view tree of a layout resource (by default from the app's layout files).</summary>
+        public static Func<Context, int, ViewGroup, View> InflateLayout { get; set; } = Layouts.Inflate;
 
-        /// <summary>Called when an activity finishes; without a host it is paused, stopped and destroyed.</summary>
-        public static Action<Activity> FinishActivity { get; set; }
+        /// <summary>Fills a menu from a menu resource (by default from the app's menu files).</summary>
+        public static Action<Context, int, IMenu> InflateMenu { get; set; } = Layouts.InflateMenu;
 
-        /// <summary>Builds the view tree of a layout resource; without it a layout is an empty frame.</summary>
-        public static Func<Context, int, ViewGroup, View> InflateLayout { get; set; }
+        /// <summary>The app's Resources folder (layout/, menu/, values/); found next to the program or in the app's project when null.</summary>
+        public static string ResourcesDirectory { get; set; }
 
-        /// <summary>Fills a menu from a menu resource; without it a menu stays empty.</summary>
-        public static Action<Context, int, IMenu> InflateMenu { get; set; }
+        /// <summary>Intents that went to other apps (the browser, the store): action and data.</summary>
+        public static readonly List<string> ExternalIntents = new List<string>();
+
+        /// <summary>Exceptions that reached the UI loop (the app would have crashed), oldest first.</summary>
+        public static readonly List<Exception> Crashes = new List<Exception>();
+
+        /// <summary>Raised when an exception reaches the UI loop.</summary>
+        public static event Action<Exception> Crashed;
+
+        public static void ReportCrash(Exception exception)
+        {
+            lock (Crashes)
+            {
+                Crashes.Add(exception);
+            }
+
+            var crashed = Crashed;
+            if (crashed != null)
+            {
+                crashed(exception);
+            }
+        }
 
         /// <summary>Dialogs being shown, oldest first.</summary>
         public static readonly List<Dialog> OpenDialogs = new List<Dialog>();

@@ -1,0 +1,55 @@
+using Xunit;
+
+namespace Lorvonia.Tests.Jobs
+{
+    /// <summary>The start: splash, Initialise, then the screen the configuration and the session lead to.</summary>
+    public class StartTests
+    {
+        [Fact]
+        public void FreshDeviceReachesLoginWithTheLoggedOutMenu()
+        {
+            using (var app = new AppSession().Start())
+            {
+                Assert.StartsWith("activity LoginView", app.Screen);
+
+                app.Do("menu");
+                Assert.Contains("incLogin TableRow\n", app.Screen.Replace("\r", ""));
+                Assert.Contains("incSignOut TableRow gone", app.Screen);
+            }
+        }
+
+        [Fact]
+        public void NewerVersionInTheConfigurationOpensTheUpdateScreen()
+        {
+            using (var app = new AppSession())
+            {
+                lock (app.Server.State.Gate)
+                {
+                    app.Server.State.Configurations.Find(c => c.ChannelId == 1 && c.ClientId == null)
+                        .Attributes["AppVersion"]["Version"] = "2.0";
+                }
+
+                app.Start();
+
+                Assert.StartsWith("activity AppVersionView", app.Screen);
+                Assert.Contains("SkipButton Button \"Skip\"", app.Screen);
+            }
+        }
+
+        [Fact]
+        public void ServerDownShowsRetryAndRetryReachesLoginOnceItIsUp()
+        {
+            using (var app = new AppSession())
+            {
+                var url = System.Environment.GetEnvironmentVariable("LORVONIA_API_URL");
+                System.Environment.SetEnvironmentVariable("LORVONIA_API_URL", "http://127.0.0.1:9/core/");
+                app.Start();
+                Assert.Contains("dialog AlertPopupDialog", app.Screen);
+
+                System.Environment.SetEnvironmentVariable("LORVONIA_API_URL", url);
+                app.Do("tap AlertButton1");
+                Assert.StartsWith("activity LoginView", app.Screen);
+            }
+        }
+    }
+}
