@@ -125,7 +125,7 @@ namespace Lorvonia.AppAndroid
 			}
 		}
 		
-		public class Layout
+		public partial class Layout
 		{
 			
 			// aapt resource value: 0x7f0d0000
@@ -609,7 +609,7 @@ namespace Lorvonia.AppAndroid
 			}
 		}
 		
-		public class Menu
+		public partial class Menu
 		{
 			
 			// aapt resource value: 0x7f0e0000

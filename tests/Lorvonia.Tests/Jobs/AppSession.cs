@@ -46,11 +46,35 @@ namespace Lorvonia.Tests.Jobs
             {
                 Screen = Device.Execute(line);
                 Assert.True(Device.LastWaitCompleted, "the app did not settle after: " + line + Environment.NewLine + Screen);
-                Assert.DoesNotContain("error:", Screen);
+                Assert.False(Screen.StartsWith("error:"), Screen);
             }
 
             Assert.Empty(Device.Crashes);
             return this;
+        }
+
+        /// <summary>Registers a new user on the server (as the Sign up screen would); returns the email.</summary>
+        public string RegisterUser(string password = "Passw0rd")
+        {
+            var email = "user" + Guid.NewGuid().ToString("N").Substring(0, 8) + "@example.com";
+            var body = "{\"Email\":\"" + email + "\",\"PhoneNumber\":\"4477009" + new Random().Next(10000, 99999) + "\",\"Password\":\"" + password +
+                       "\",\"ConfirmPassword\":\"" + password + "\",\"ClientId\":4,\"UserSettings\":[{\"TypeId\":1000,\"Value\":\"True\"}]}";
+            using (var client = new System.Net.Http.HttpClient())
+            {
+                var response = client.PostAsync(Server.ApiUrl + "Account/Register", new System.Net.Http.StringContent(body, System.Text.Encoding.UTF8, "application/json")).Result;
+                Assert.True(response.IsSuccessStatusCode, response.Content.ReadAsStringAsync().Result);
+            }
+
+            return email;
+        }
+
+        /// <summary>Starts the app and logs a new user in through the Login screen; returns the email.</summary>
+        public string StartLoggedIn()
+        {
+            var email = RegisterUser();
+            Start().Do("type UsernameText " + email, "type PasswordText Passw0rd", "tap LoginButton");
+            Assert.StartsWith("activity LorvoniaParkingView", Screen);
+            return email;
         }
 
         /// <summary>Signs up a new user through the Sign up screen; returns the email.</summary>

@@ -19,6 +19,20 @@ namespace Lorvonia.Tests.Jobs
         }
 
         [Fact]
+        public void LoginWithTheRightPasswordOpensHomeAndAWrongOneShowsTheServersReason()
+        {
+            using (var app = new AppSession())
+            {
+                var email = app.RegisterUser();
+                app.Start().Do("type UsernameText " + email, "type PasswordText Wrong1pass", "tap LoginButton");
+                Assert.Contains("AlertMessage TextView \"Login error: The user name or password is incorrect.\"", app.Screen);
+
+                app.Do("tap AlertButton1", "type PasswordText Passw0rd", "tap LoginButton");
+                Assert.StartsWith("activity LorvoniaParkingView", app.Screen);
+            }
+        }
+
+        [Fact]
         public void NewerVersionInTheConfigurationOpensTheUpdateScreen()
         {
             using (var app = new AppSession())
