@@ -19,6 +19,6 @@ namespace Lorvonia.Core.Services
         /// <summary>
         /// vehicleId is an int here; IParkingService takes a long.
         /// </summary>
-        PermitsBookVisitorResult VisitorPermitsBookVisitorPermit(string accessToken, int userPermitId, System.DateTime startTime, int rateId, int vehicleId, double latitude, double longitude);
+        PermitsBookVisitorResult VisitorPermitsBookVisitorPermit(string accessToken, int clientId, System.DateTime startTime, int rateId, int vehicleId, double latitude, double longitude);
     }
 }
