@@ -385,7 +385,7 @@ namespace Lorvonia.Core.ViewModels
             // a non-null object.
             if (_userProfileStore.PaymentCards.Count == 0 && !nativeDevicePaymentDetails.IsEnabled)
             {
-                Mvx.Resolve<IPresenter>().LaunchView(MainViews.PaymentCards, SlideMode.FromRight, MainViews.CreateParking);
+                Mvx.Resolve<IPresenter>().LaunchView(MainViews.PaymentCards, SlideMode.FromRight, MainViews.ParkingPass);
             }
             else
             {
@@ -411,7 +411,7 @@ namespace Lorvonia.Core.ViewModels
         {
             if (e.idSelected == -3)
             {
-                Mvx.Resolve<IPresenter>().LaunchView(MainViews.PaymentCards, SlideMode.FromRight, MainViews.CreateParking);
+                Mvx.Resolve<IPresenter>().LaunchView(MainViews.PaymentCards, SlideMode.FromRight, MainViews.ParkingPass);
             }
             else if (e.idSelected == -7)
             {
