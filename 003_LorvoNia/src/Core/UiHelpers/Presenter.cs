@@ -186,9 +186,16 @@ namespace Lorvonia.Core.UiHelpers
 
         }
 
+		/// <summary>
+		/// Opens the map page for the point in the shared web view, as Offers opens its page.
+		/// </summary>
 		public void LaunchMap(double latitude, double longitude)
 		{
-			
+			Services.UserProfileStore _upStore = (Services.UserProfileStore)Mvx.GetSingleton<Services.IUserProfileStore>();
+			_upStore.SetGenericWebView(genericWebViewTitle: "Map", genericWebViewBackButton: true,
+				genericWebViewURL: string.Format(System.Globalization.CultureInfo.InvariantCulture, "https://maps.google.com/maps?q={0},{1}", latitude, longitude),
+				genericWebViewLocalFilename: "", genericWebViewButtonTargetView: MainViews.Undefined);
+			this.LaunchView(MainViews.GenericWeb, SlideMode.FromRight, MainViews.LocationDetails);
 		}
 
 		/// <summary>
