@@ -9,6 +9,7 @@ using Lorvonia.Core.UiHelpers;
 using Lorvonia.Core.Utilities;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 
 namespace Lorvonia.Core.ViewModels
@@ -159,7 +160,15 @@ namespace Lorvonia.Core.ViewModels
 
         private void CountryListSelect()
         {
+            ListPopupBuilder builder = new ListPopupBuilder();
+            builder.Title = "Select country";
+            builder.ListItems = _countries.Select(i => new ListItem(i.Name, i.CountryId)).ToList();
+            Mvx.Resolve<IListPopup>().DisplayListPopup(this, builder, CountryListCallBack);
+        }
 
+        public void CountryListCallBack(object sender, ListPopupResult e)
+        {
+            SelectedCountry = _countries[e.itemSelected];
         }
 
         public IMvxCommand TitleListCommand
@@ -173,7 +182,15 @@ namespace Lorvonia.Core.ViewModels
 
         private void TitleListSelect()
         {
+            ListPopupBuilder builder = new ListPopupBuilder();
+            builder.Title = "Select title";
+            builder.ListItems = _titles.Select(i => new ListItem(i.Name, i.TitleId)).ToList();
+            Mvx.Resolve<IListPopup>().DisplayListPopup(this, builder, TitleListCallBack);
+        }
 
+        public void TitleListCallBack(object sender, ListPopupResult e)
+        {
+            SelectedTitle = _titles[e.itemSelected];
         }
 
         public IMvxCommand UpdateDetailsCommand

@@ -8,6 +8,7 @@ using Lorvonia.Core.Services;
 using Lorvonia.Core.UiHelpers;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 
 namespace Lorvonia.Core.ViewModels
@@ -107,7 +108,15 @@ namespace Lorvonia.Core.ViewModels
 
         private void SupportCategoryListSelect()
         {
+            ListPopupBuilder builder = new ListPopupBuilder();
+            builder.Title = "Select category";
+            builder.ListItems = _supportCategories.Select(i => new ListItem(i.Name, i.SupportCategoryId)).ToList();
+            Mvx.Resolve<IListPopup>().DisplayListPopup(this, builder, SupportCategoryListCallBack);
+        }
 
+        public void SupportCategoryListCallBack(object sender, ListPopupResult e)
+        {
+            SelectedSupportCategory = _supportCategories[e.itemSelected];
         }
 
         public IMvxCommand FAQCommand

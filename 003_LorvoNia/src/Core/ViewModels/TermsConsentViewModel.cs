@@ -180,7 +180,7 @@ namespace Lorvonia.Core.ViewModels
                 };
                 var reminderSms = new LorvoNia.Common.DomainEntities.UserManagement.UserSettingDetails
                 {
-                    TypeId = 1002,
+                    TypeId = 1001,
                     Value = ReminderSMSOptedIn ? "True" : "False"
                 };
                 var param = new LorvoNia.Common.DomainEntities.UserManagement.AddUserSettingsRequest
