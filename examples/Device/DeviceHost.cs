@@ -469,7 +469,7 @@ namespace Lorvonia.Host
 
         /// <summary>
         /// The screen as text: the top activity (class and title) and each view with an id in layout order (id,
-        /// kind, text or check state, visibility when not visible, list rows); each dialog over it the same way;
+        /// kind, text or check state, visibility when not visible, list rows, map markers); each dialog over it the same way;
         /// the open popup menu; then the toasts, intents for other apps and crashes since the last screen.
         /// </summary>
         public string Screen()
@@ -854,6 +854,7 @@ namespace Lorvonia.Host
             }
 
             PrintRows(screen, view as ListView, indent + "  ");
+            PrintMarkers(screen, view as Android.Gms.Maps.MapView, indent + "  ");
             var group = view as ViewGroup;
             for (var i = 0; group != null && i < group.ChildCount; i++)
             {
@@ -936,6 +937,20 @@ namespace Lorvonia.Host
                 }
 
                 screen.AppendLine(line.ToString());
+            }
+        }
+
+        /// <summary>Each marker of a map: [n], a * when its info window is open, then its title, snippet and position.</summary>
+        private static void PrintMarkers(StringBuilder screen, Android.Gms.Maps.MapView view, string indent)
+        {
+            // The map view keeps its map to itself (the app gets it through GetMapAsync).
+            var map = view == null ? null : (Android.Gms.Maps.GoogleMap)typeof(Android.Gms.Maps.MapView)
+                .GetProperty("Map", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+            for (var i = 0; map != null && i < map.Markers.Count; i++)
+            {
+                var marker = map.Markers[i];
+                screen.AppendLine(indent + "[" + i.ToString(CultureInfo.InvariantCulture) + "]" + (marker.IsInfoWindowShown ? "*" : string.Empty) + " "
+                                  + Quote(marker.Title) + " " + Quote(marker.Snippet) + " " + marker.Position);
             }
         }
 
