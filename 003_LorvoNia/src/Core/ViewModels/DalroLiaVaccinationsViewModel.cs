@@ -36,9 +36,9 @@ namespace Lorvonia.Core.ViewModels
         {
             get
             {
-                // Only sessions with Quantity 11 to 15 are shown. Quantity holds the vaccine id on
-                // vaccination records, so vaccine ids outside this range are never listed.
-                var dalroLiaSessions = _userProfileStore.ParkingSessions.Where(p => p.Quantity >= 11 && p.Quantity <= 15); //Select the vaccination sessions
+                // Only health sessions with Quantity 11 to 15 are shown. Quantity holds the vaccine id
+                // on vaccination records, so vaccine ids outside this range are never listed.
+                var dalroLiaSessions = _userProfileStore.ParkingSessions.Where(p => p.ProductTypeId == (int)ProductTypes.Medisynq && p.Quantity >= 11 && p.Quantity <= 15); //Select the vaccination sessions
                 // A new collection is built on every get. Changes to the store show only after a
                 // property change is raised.
                 return new ObservableCollection<ParkingSessionBasic>(dalroLiaSessions);

@@ -36,9 +36,9 @@ namespace Lorvonia.Core.ViewModels
             get
             {
                 var sessions = _userProfileStore.ParkingSessions;
-                // Only sessions whose Quantity lies in 0 to 10 inclusive are listed; Quantity also
-                // selects the result page in DalroliaSessionsClick.
-                var filteredSessions = sessions.Where(p => p.Quantity >= 0 && p.Quantity <= 10);
+                // Only test sessions (product type 5) whose Quantity lies in 0 to 10 inclusive are
+                // listed; Quantity also selects the result page in DalroliaSessionsClick.
+                var filteredSessions = sessions.Where(p => p.ProductTypeId == 5 && p.Quantity >= 0 && p.Quantity <= 10);
 
                 return new ObservableCollection<ParkingSessionBasic>(filteredSessions);
             }
