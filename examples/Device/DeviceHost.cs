@@ -630,6 +630,8 @@ namespace Lorvonia.Host
             StubDevice.OpenPopupMenu = null;
             StubDevice.NextScan = null;
             StubDevice.NextPhoto = null;
+            StubDevice.ClearLocation();
+            StubDevice.IsConnected = true;
         }
 
         /// <summary>Pool threads running work other than the caller's, plus queued work items.</summary>
