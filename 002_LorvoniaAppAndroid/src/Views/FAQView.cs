@@ -1,6 +1,8 @@
 using Android.App;
 using Android.Content.PM;
 using Android.OS;
+using Android.Webkit;
+using Lorvonia.Core.Data;
 
 namespace Lorvonia.AppAndroid.Views
 {
@@ -8,12 +10,20 @@ namespace Lorvonia.AppAndroid.Views
 	public class FAQView : _LorvoniaBaseMvxActivity
 	{
 		/// <summary>
-		/// All behaviour comes from the layout bindings and the base activity.
+		/// Shows the FAQ page; the close button comes from the layout bindings.
 		/// </summary>
 		protected override void OnCreate(Bundle bundle)
 		{
 			base.OnCreate(bundle);
 			SetContentView(Resource.Layout.FAQ);
+
+			WebView webView = FindViewById<WebView>(Resource.Id.FAQWebView);
+
+			// A plain WebViewClient keeps link navigation inside this WebView.
+			webView.SetWebViewClient(new WebViewClient());
+			webView.Settings.JavaScriptEnabled = true;
+
+			webView.LoadUrl(Constants.URL_FullFAQ);
 		}
 	}
 }

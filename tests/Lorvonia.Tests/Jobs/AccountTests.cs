@@ -204,6 +204,7 @@ namespace Lorvonia.Tests.Jobs
             {
                 app.Start().Do("menu", "tap incSupport", "tap FAQButton");
                 Assert.StartsWith("activity FAQView", app.Screen);
+                Assert.Contains("FAQWebView WebView url=https://mobile.parkingapp.example/app/faq/default.htm", app.Screen);
 
                 app.Do("tap CloseFAQButton");
                 Assert.StartsWith("activity SupportView", app.Screen);
