@@ -14,11 +14,12 @@ namespace Lorvonia.Tests.Jobs
     public class HealthTests
     {
         [Fact]
-        public void J35_MyTestResultsListTheRecordedTestAndOpenItsResultPage()
+        public void J35_MyTestResultsListTheRecordedTestAfterTheNextLoginAndOpenItsResultPage()
         {
             using (var app = LoggedIn())
             {
                 RecordCovisureNegative(app);
+                app.Do("menu", "tap incSignOut", "type UsernameText " + app.Server.State.Users.Last().Email, "type PasswordText Passw0rd", "tap LoginButton");
                 Open(app, 23);
                 var tx = Only(app, t => t.LocationId == 544);
                 Assert.Contains("[0] ParkingLocationCodeTextView=\"COV19\" \"Covisure Negative\"", app.Screen);
@@ -30,7 +31,7 @@ namespace Lorvonia.Tests.Jobs
         }
 
         [Fact]
-        public void J36_CovisureTestNeedsAReasonThenIsSavedWithItsNotesAndPhoto()
+        public void J36_CovisureTestNeedsAReasonThenIsSavedWithItsNotesAndPhotoAndTheNextStartsClean()
         {
             using (var app = LoggedIn())
             {
@@ -52,6 +53,13 @@ namespace Lorvonia.Tests.Jobs
                 Assert.Equal("I have symptoms", result.ShortNote);
                 Assert.Contains("\"BarCodeReference\":\"KIT-36\"", result.LongNote);
                 Assert.Contains("\"Latitude\":51.7356", Note(app, 5, UserId(app)).LongNote);
+
+                Open(app, 24);
+                app.Do("tap quikresult_C_back", "tap btnDalroLiaNewTest_VerifyResult", "tap LocationButton", "type txtPlace Chelmsford", "tap btnSearch",
+                       "tap btnConfirmLocation", "tap form_rounded_button_submit");
+                Assert.Contains("You have not scanned your bar-code", app.Screen);
+                app.Do("tap AlertButton1");
+                Assert.Contains("\"BarCodeReference\":null,\"ImageReference\":null", Note(app, 6, Only(app, t => t.LocationId == 544 && t.Quantity == 1).Id).LongNote);
                 lock (app.Server.State.Gate)
                 {
                     var file = app.Server.State.Files.Single();

@@ -382,9 +382,9 @@ namespace Lorvonia.Core.Services
                     DalroLiaRates dalroLiaRates = new DalroLiaRates();
                     foreach (ConcisedTransactionDetails transactionDetails in serviceResult.ParkingTransactions.Transactions)
                     {
-                        // Only product types 1 and 6 become parking sessions; every other
-                        // transaction returned by the service is skipped.
-                        if (transactionDetails.ProductTypeId == 1 || transactionDetails.ProductTypeId == 6)
+                        // Only product types 1, 5 and 6 become sessions (parking, health records
+                        // and passes); every other transaction returned by the service is skipped.
+                        if (transactionDetails.ProductTypeId == 1 || transactionDetails.ProductTypeId == 5 || transactionDetails.ProductTypeId == 6)
                         {
                             vrms = "";
                             vehicleId = -1;

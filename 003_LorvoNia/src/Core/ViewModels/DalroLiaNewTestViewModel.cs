@@ -779,6 +779,9 @@ namespace Lorvonia.Core.ViewModels
 				_resultIgG = false;
 				_resultIgM = false;
 				PostCodePlace = "";
+				_barcodeNumber = null;
+				_photoByteData = null;
+				_photoReference = null;
 
 
 				// display success message or widget/webview

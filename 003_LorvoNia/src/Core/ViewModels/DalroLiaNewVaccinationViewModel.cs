@@ -556,8 +556,11 @@ namespace Lorvonia.Core.ViewModels
                     LongNote = _dalroLiaTrackLongNote
                 });
 
-                // Clearing the location stops it from carrying over to the next recording.
+                // Clearing the location, barcode and photo stops them from carrying over to the next recording.
                 PostCodePlace = "";
+                _barcodeNumber = null;
+                _photoByteData = null;
+                _photoReference = null;
                 _userProfileStore.SetGenericWebView("Record vaccination", false, "https://mobile.healthapp.example/app/dalrolia/vaccination_recorded.htm", "", "", 0, "", MainViews.Undefined);
                 Mvx.Resolve<IPresenter>().LaunchView(MainViews.GenericWeb, SlideMode.FromLeft, MainViews.Undefined, -1);
             }

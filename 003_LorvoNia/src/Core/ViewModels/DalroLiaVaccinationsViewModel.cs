@@ -67,7 +67,7 @@ namespace Lorvonia.Core.ViewModels
             UserGetNotesResult  _userGetNotesResult = new UserGetNotesResult();
             UserManagementService _userManagementService = (UserManagementService)Mvx.GetSingleton<IUserManagementService>();
 
-            // Asks for notes on the selected transaction under the messenger product type, which
+            // Asks for notes on the selected transaction under the vaccination note type, which
             // is the same type the vaccine note was saved with.
             _userGetNotesResult = _userManagementService.GetNotes(_userProfileStore.AccessToken, (int)NoteTypes.Vaccination, selectedParkingSessionBasic.TransactionId, 0, 1);
 

@@ -38,7 +38,7 @@ namespace Lorvonia.Core.ViewModels
                 var sessions = _userProfileStore.ParkingSessions;
                 // Only test sessions (product type 5) whose Quantity lies in 0 to 10 inclusive are
                 // listed; Quantity also selects the result page in DalroliaSessionsClick.
-                var filteredSessions = sessions.Where(p => p.ProductTypeId == 5 && p.Quantity >= 0 && p.Quantity <= 10);
+                var filteredSessions = sessions.Where(p => p.ProductTypeId == (int)ProductTypes.Medisynq && p.Quantity >= 0 && p.Quantity <= 10);
 
                 return new ObservableCollection<ParkingSessionBasic>(filteredSessions);
             }

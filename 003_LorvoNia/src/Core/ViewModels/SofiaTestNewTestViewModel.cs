@@ -667,6 +667,9 @@ namespace Lorvonia.Core.ViewModels
                 // Setting "" makes PostCodePlace show the placeholder again, and the next submit
                 // requires a new location.
                 PostCodePlace = "";
+                _barcodeNumber = null;
+                _photoByteData = null;
+                _photoReference = null;
 
                 // invalid result
                 if (_userProfileStore.RequestedParkingSessionDetails.Quantity == DalroLiaRatesEnum.Sofia_Invalid.GetHashCode())
