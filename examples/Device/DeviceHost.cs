@@ -510,7 +510,8 @@ namespace Lorvonia.Host
                 var popup = StubDevice.OpenPopupMenu;
                 if (popup != null)
                 {
-                    screen.AppendLine("popup");
+                    var row = popup.Anchor == null ? null : popup.Anchor.BackgroundColor;
+                    screen.AppendLine("popup" + (row == null ? string.Empty : " row background=" + row));
                     for (var i = 0; i < popup.Menu.Size(); i++)
                     {
                         var item = popup.Menu.GetItem(i);

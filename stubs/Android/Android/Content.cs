@@ -243,24 +243,14 @@ namespace Android.Content.Res
         public string GetString(int id)
         {
             var name = GetResourceEntryName(id);
-            return name == null ? string.Empty : Layouts.StringValue(name) ?? name;
+            return name == null ? string.Empty : Layouts.Value("string", name) ?? name;
         }
 
-        /// <summary>A colour for a colour resource, judged by its name (white, grey, black).</summary>
+        /// <summary>The colour resource's #RRGGBB or #AARRGGBB from Resources/values as ARGB; black when the app has no such colour.</summary>
         internal int GetColor(int id)
         {
-            var name = (GetResourceEntryName(id) ?? string.Empty).ToLowerInvariant();
-            if (name.Contains("white"))
-            {
-                return unchecked((int)0xFFFFFFFF);
-            }
-
-            if (name.Contains("grey") || name.Contains("gray"))
-            {
-                return unchecked((int)0xFFD3D3D3);
-            }
-
-            return unchecked((int)0xFF000000);
+            var hex = (Layouts.Value("color", GetResourceEntryName(id) ?? string.Empty) ?? "#000000").Trim().TrimStart('#');
+            return unchecked((int)uint.Parse(hex.Length == 6 ? "FF" + hex : hex, System.Globalization.NumberStyles.HexNumber));
         }
 
         private Dictionary<int, string> ReadNames()

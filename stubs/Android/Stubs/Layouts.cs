@@ -63,7 +63,7 @@ namespace Android.Stubs
         private static Dictionary<string, Dictionary<int, string>> _namesByClass;
         private static Dictionary<string, Dictionary<string, int>> _valuesByClass;
         private static string _resourcesDirectory;
-        private static Dictionary<string, string> _strings;
+        private static Dictionary<string, string> _values;
 
         /// <summary>The layout attributes of an inflated view, or null for a view made in code.</summary>
         public static LayoutAttributes AttributesOf(View view)
@@ -132,25 +132,25 @@ namespace Android.Stubs
             }
         }
 
-        /// <summary>The text of a string resource (Resources/values/*.xml), or null.</summary>
-        public static string StringValue(string name)
+        /// <summary>The text of a value resource of that kind (string, color) in Resources/values/*.xml, or null.</summary>
+        public static string Value(string kind, string name)
         {
             lock (Lock)
             {
-                if (_strings == null)
+                if (_values == null)
                 {
-                    _strings = new Dictionary<string, string>(StringComparer.Ordinal);
+                    _values = new Dictionary<string, string>(StringComparer.Ordinal);
                     var values = Path.Combine(ResourcesDirectory, "values");
                     if (Directory.Exists(values))
                     {
                         foreach (var file in Directory.GetFiles(values, "*.xml"))
                         {
-                            foreach (var element in XDocument.Load(file).Descendants("string"))
+                            foreach (var element in XDocument.Load(file).Root.Elements())
                             {
                                 var key = (string)element.Attribute("name");
                                 if (key != null)
                                 {
-                                    _strings[key] = element.Value;
+                                    _values[element.Name.LocalName + "/" + key] = element.Value;
                                 }
                             }
                         }
@@ -158,7 +158,7 @@ namespace Android.Stubs
                 }
 
                 string text;
-                return _strings.TryGetValue(name, out text) ? text : null;
+                return _values.TryGetValue(kind + "/" + name, out text) ? text : null;
             }
         }
 
@@ -240,7 +240,7 @@ namespace Android.Stubs
             if (text.StartsWith("@", StringComparison.Ordinal) && text.Contains("string/") && slash > 0)
             {
                 var name = text.Substring(slash + 1);
-                return StringValue(name) ?? name;
+                return Value("string", name) ?? name;
             }
 
             return text.StartsWith("\\@", StringComparison.Ordinal) ? text.Substring(1) : text;

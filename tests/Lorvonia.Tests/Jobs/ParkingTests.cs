@@ -65,6 +65,7 @@ namespace Lorvonia.Tests.Jobs
 
                 app.Do("tap AlertButton1", "gps 51.5446 0.7012");
                 Assert.Contains("findparking_location_code EditText \"40103\"", app.Screen);
+                Assert.Contains("[0] \"You are here\"", app.Screen);
                 Assert.Matches("\\[1\\] ParkingLocationCodeTextView=\"40102\".*DistanceTextView=\"Distance 520 m\"", app.Screen);
 
                 app.Do("item findparking_location_nearestlocations 1");

@@ -69,7 +69,10 @@ namespace Lorvonia.Tests.Jobs
                 AddVehicle(app, "LV70ABC");
                 AddVehicle(app, "XY19ZZT");
 
-                app.Do("item VehiclesListView 1", "tap vehicles_menu_makedefault");
+                app.Do("item VehiclesListView 1");
+                Assert.Contains("popup row background=#FFD3D3D3", app.Screen);
+
+                app.Do("tap vehicles_menu_makedefault");
 
                 Assert.Contains("[0] RegistrationText=\"XY19ZZT\" ColourMakeTextView=\"Silver Toyota\" IsDefaultTextView=\"\"", app.Screen);
                 Assert.Contains("[1] RegistrationText=\"LV70ABC\" ColourMakeTextView=\"Red Vauxhall\" IsDefaultTextView=\"PRIMARY\"", app.Screen);
