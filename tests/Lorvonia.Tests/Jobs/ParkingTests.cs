@@ -19,7 +19,6 @@ namespace Lorvonia.Tests.Jobs
                 {
                     var user = s.FindUser(email);
                     ParkingApi.NewTransaction(s, user, s.Location(40102), 1, s.Now.AddHours(-3), s.Now.AddHours(-1), 2, 4.00m).RateTypeId = 2;
-                    ParkingApi.NewTransaction(s, user, s.Location(544), 5, s.Now, s.Now, 0, 0m);
                     ParkingApi.NewTransaction(s, user, s.Location(553), 6, s.Now, s.Now.AddMonths(1), 1, 30.00m).RateTypeId = 5;
                 });
                 LogIn(app, email);
