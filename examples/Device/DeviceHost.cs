@@ -403,7 +403,7 @@ namespace Lorvonia.Host
         }
 
         /// <summary>
-        /// Runs one command line (screen, tap, type, item, menu, back, web, gps, scan, photo, wait) and returns the
+        /// Runs one command line (screen, tap, type, item, menu, back, web, gps, scan, photo, offline, online, wait) and returns the
         /// screen after it, preceded by an "error:" line when the command could not be carried out; null for quit.
         /// </summary>
         public string Execute(string line)
@@ -452,6 +452,10 @@ namespace Lorvonia.Host
                         break;
                     case "photo":
                         Photo(line.Trim().Substring(5).Trim());
+                        break;
+                    case "offline":
+                    case "online":
+                        StubDevice.IsConnected = words[0] == "online";
                         break;
                     default:
                         throw new DeviceCommandException("unknown command " + words[0]);
