@@ -142,7 +142,8 @@ namespace Cirrious.MvvmCross.Droid.Views
                 return null;
             }
 
-            var name = GetType().Name + "Model";
+            var name = GetType().Name;
+            name = (name.EndsWith("View", StringComparison.Ordinal) ? name : name + "View") + "Model";
             var viewModelType = Mvx.Resolve<MvxApplication>().GetType().Assembly.GetTypes()
                 .FirstOrDefault(t => t.Name == name && !t.IsAbstract && typeof(IMvxViewModel).IsAssignableFrom(t));
             return viewModelType == null ? null : new MvxViewModelRequest(viewModelType, null, null, null);
@@ -247,7 +248,7 @@ namespace Cirrious.MvvmCross.Droid.Views
             }
         }
 
-        /// <summary>FooViewModel is shown by the activity class FooView.</summary>
+        /// <summary>FooViewModel is shown by the activity class FooView, or else Foo.</summary>
         protected virtual Type FindViewType(Type viewModelType)
         {
             if (viewModelType == null || !viewModelType.Name.EndsWith("ViewModel", StringComparison.Ordinal))
@@ -256,8 +257,9 @@ namespace Cirrious.MvvmCross.Droid.Views
             }
 
             var viewName = viewModelType.Name.Substring(0, viewModelType.Name.Length - "Model".Length);
-            return _viewAssemblies.SelectMany(a => a.GetTypes())
-                .FirstOrDefault(t => t.Name == viewName && !t.IsAbstract && typeof(Activity).IsAssignableFrom(t));
+            var activities = _viewAssemblies.SelectMany(a => a.GetTypes()).Where(t => !t.IsAbstract && typeof(Activity).IsAssignableFrom(t)).ToList();
+            return activities.FirstOrDefault(t => t.Name == viewName)
+                ?? activities.FirstOrDefault(t => t.Name == viewName.Substring(0, viewName.Length - "View".Length));
         }
 
         private static Activity TopActivity

@@ -8,7 +8,7 @@ using Cirrious.CrossCore;
 namespace Lorvonia.AppAndroid.Views
 {
 	[Activity( Label = "Visitors", Icon ="@drawable/icon_visitor", ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
-    public class VisitorVouchersView : _LorvoniaBaseMvxActivity
+    public class VisitorVouchers : _LorvoniaBaseMvxActivity
     {
         /// <summary>
         /// Runs each time the screen is created; the button positions are filled in later, once the

@@ -21,7 +21,7 @@ namespace Lorvonia.Tests.Jobs
                 Assert.Contains("PermitListButton Button \"Home\"", app.Screen);
                 app.Do("tap PermitListButton", "item ListPopupitemsList 1", "type ReferenceText RES1002", "type PinText 5678", "type PermitNameText Town",
                        "tap AddNewPermitButton", "tap AlertButton1");
-                Assert.StartsWith("activity VisitorVouchersView", app.Screen);
+                Assert.StartsWith("activity VisitorVouchers", app.Screen);
                 Assert.Contains("PermitListButton Button \"Town\"", app.Screen);
                 Assert.Contains("PurchaseOptionsButton Button \"1 Hour - £5.00\"", app.Screen);
                 Assert.Equal(new[] { "Home 1", "Town 2" }, Links(app, user));
@@ -36,7 +36,7 @@ namespace Lorvonia.Tests.Jobs
                 var user = NewUserOnVisitors(app, true);
                 app.Do("tap PermitListButton", "item ListPopupitemsList 2", "item PermitsListView 0", "tap permits_menu_archive", "tap AlertButton1");
 
-                Assert.Contains("PermitsListView MvxListView rows=1", app.Screen);
+                Assert.Matches("PermitsListView MvxListView rows=1\\b", app.Screen);
                 Assert.Contains("[0] \"Town Centre residents\" \"RES1002\"", app.Screen);
                 Assert.Equal(new[] { "Town Centre residents 2" }, Links(app, user));
             }
@@ -125,7 +125,7 @@ namespace Lorvonia.Tests.Jobs
             }
 
             app.Start().Do("type UsernameText " + email, "type PasswordText Passw0rd", "tap LoginButton", "tap NewVisitorSessionButton");
-            Assert.StartsWith("activity VisitorVouchersView", app.Screen);
+            Assert.StartsWith("activity VisitorVouchers", app.Screen);
             return user;
         }
 

@@ -963,7 +963,7 @@ namespace Lorvonia.Core.ViewModels
                 // already checked is not -1.
                 _permitsBookVisitorResult =
                     _permitsService.VisitorPermitsBookVisitorPermit(_userProfileStore.AccessToken,
-                                                                   (int)4,
+                                                                   Data.Constants.ClientId,
                                                                    DateTime.Now,
                                                                     _userProfileStore.VisitorPermitsUnused[_userProfileStore.RequestedParkingSessionDetails.VisitorBookingOptionIndex].RateId,
                                                                    (int)_userProfileStore.RequestedParkingSessionDetails.VehicleId,
