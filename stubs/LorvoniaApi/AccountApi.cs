@@ -93,13 +93,6 @@ namespace LorvoniaApi
                 return Empty();
             });
 
-            Map(app, "POST", "core/Account/ForgotPassword", false, c =>
-            {
-                var user = c.S.FindUser(c.Need("Username"));
-                c.S.Record("password-reset", user, 0, user?.Email, "Reset your password", c.Str("CallBackUrl"));
-                return Empty();
-            });
-
             // MatchType 1 = e-mail, 2 = mobile (Lorvonia.Core.API.ForgotPasswordMatch), 0 = no account.
             Map(app, "POST", "core/Account/ForgotPasswordAndReturnMatch", false, c =>
             {

@@ -33,7 +33,6 @@ namespace LorvoniaApi
                 return Ok(new { token_type = "Bearer", expires_in = 3599, resource = c.Str("resource"), access_token = token });
             }
             Map(app, "POST", "oauth2/token", false, Token);
-            Map(app, "POST", "{tenant}/oauth2/token", false, Token);
 
             // Multipart: `metadata` (JSON) and `file`; the bytes are kept in State.Files.
             Map(app, "POST", "StorageService/Storage", false, c =>

@@ -2,7 +2,7 @@
 // the `local:MvxBind` attributes of an inflated layout bound to a data context (the activity's view model, or a
 // list row's item), the bound list view and its adapter (rows inflated from `local:MvxItemTemplate`).
 // Binding text: `Target Path[, Converter=Name[, ConverterParameter=Value]][; Target2 Path2 ...]`; targets Text
-// (two-way on EditText), Click, ItemsSource, ItemClick, Visibility, Checked (two-way), else any settable
+// (two-way on EditText), Click, ItemsSource, ItemClick, Checked (two-way), else any settable
 // property of the view of that name. Paths may be dotted; `.` or an empty path is the data context itself.
 using System;
 using System.Collections;
@@ -397,37 +397,6 @@ namespace Cirrious.MvvmCross.Binding.Droid.Binders
                 return false;
             }
         }
-
-        public static ViewStates ToVisibility(object value)
-        {
-            if (value is ViewStates)
-            {
-                return (ViewStates)value;
-            }
-
-            if (value is bool)
-            {
-                return (bool)value ? ViewStates.Visible : ViewStates.Gone;
-            }
-
-            var text = value as string;
-            if (text != null)
-            {
-                ViewStates parsed;
-                bool flag;
-                if (Enum.TryParse(text, true, out parsed))
-                {
-                    return parsed;
-                }
-
-                if (bool.TryParse(text, out flag))
-                {
-                    return flag ? ViewStates.Visible : ViewStates.Gone;
-                }
-            }
-
-            return value == null ? ViewStates.Gone : ViewStates.Visible;
-        }
     }
 
     /// <summary>One target of one view bound to a path of the data context.</summary>
@@ -614,12 +583,6 @@ namespace Cirrious.MvvmCross.Binding.Droid.Binders
                     }
 
                     break;
-                case "Visibility":
-                    _view.Visibility = MvxTargetValues.ToVisibility(value);
-                    return;
-                case "Hidden":
-                    _view.Visibility = MvxTargetValues.ToVisibility(value) == ViewStates.Visible ? ViewStates.Gone : ViewStates.Visible;
-                    return;
                 case "Checked":
                     var compound = _view as CompoundButton;
                     if (compound != null)
@@ -786,12 +749,6 @@ namespace Cirrious.MvvmCross.Binding.Droid.Views
 
         public MvxListView(Context context) : this(context, null)
         {
-        }
-
-        public IEnumerable ItemsSource
-        {
-            get { return ((MvxAdapter)Adapter).ItemsSource; }
-            set { ((MvxAdapter)Adapter).ItemsSource = value; }
         }
     }
 }

@@ -174,11 +174,6 @@ namespace Cirrious.CrossCore
             MvxSimpleIoCContainer.Instance.RegisterSingleton(typeof(TInterface), () => constructor());
         }
 
-        public static void LazyConstructAndRegisterSingleton<TInterface, TType>() where TInterface : class where TType : class, TInterface
-        {
-            MvxSimpleIoCContainer.Instance.RegisterSingleton(typeof(TInterface), () => IocConstruct(typeof(TType)));
-        }
-
         public static object IocConstruct(Type type)
         {
             return MvxSimpleIoCContainer.Instance.IocConstruct(type);
