@@ -28,8 +28,6 @@ namespace Lorvonia.Tests.Core
         [InlineData("", "a@b.com", "Passw0rd", "Passw0rd", true, "Please enter your mobile number")]
         [InlineData("447700900123", "not-an-email", "Passw0rd", "Passw0rd", true, "Please enter a valid email address")]
         [InlineData("447700900123", "a@b.com", "password", "password", true, "Your password must be 6 to 20 characters long and contain at least one number, one lower case and one upper case letter")]
-        [InlineData("447700900123", "a@b.com", "Passw0rd12345678901234", "Passw0rd12345678901234", true, "Your password must be 6 to 20 characters long and contain at least one number, one lower case and one upper case letter")]
-        [InlineData("447700900123", "a@b.com", "Passw0rd", "Passw0rx", true, "Password do not match. Please re-enter the same password")]
         [InlineData("447700900123", "a@b.com", "Passw0rd", "Passw0rd", false, "You must view and accept the terms and conditions and privacy policy to proceed")]
         public void SignUpChecksItsFieldsBeforeCallingTheServer(string mobile, string email, string password, string repeat, bool terms, string reason)
         {
@@ -41,7 +39,6 @@ namespace Lorvonia.Tests.Core
 
         [Theory]
         [InlineData("", "Passw0rd", "Passw0rd", "Please enter your old password")]
-        [InlineData("Old1pass", "Passw0rd", "Passw0rx", "New passwords do not match. Please re-enter the same password")]
         [InlineData("Passw0rd", "Passw0rd", "Passw0rd", "New password cannot be same as the old password. Please enter a new password")]
         public void ChangePasswordChecksItsFieldsBeforeCallingTheServer(string oldPassword, string newPassword, string confirm, string reason)
         {

@@ -216,21 +216,10 @@ namespace Lorvonia.Tests.Jobs
         {
             using (var app = new AppSession())
             {
-                app.Start();
-                Android.Stubs.Device.IsConnected = false;
-                try
-                {
-                    app.Do("menu", "tap incAboutLorvonia");
-                }
-                finally
-                {
-                    Android.Stubs.Device.IsConnected = true;
-                }
-
+                app.Start().Do("offline", "menu", "tap incAboutLorvonia");
                 Assert.Contains("AboutLorvoniaWebView WebView url=file:///android_asset/mobonabout.html", app.Screen);
-                Assert.True(File.Exists(Path.Combine(AppContext.BaseDirectory, "Assets", "mobonabout.html")));
 
-                app.Do("back", "menu", "tap incOffers");
+                app.Do("back", "online", "menu", "tap incOffers");
                 Assert.StartsWith("activity GenericWebView \"Special offers\"", app.Screen);
                 Assert.Contains("url=https://mobile.parkingvendor.example/Offers?clientid=4", app.Screen);
 

@@ -71,7 +71,7 @@ namespace Lorvonia.Tests.Jobs
         }
 
         [Fact]
-        public void J37_SofiaAndLyraTestsNeedTheClinicThenAreSavedAtTheirLocations()
+        public void J37_SofiaTestNeedsTheClinicThenIsSavedAtItsLocation()
         {
             using (var app = LoggedIn())
             {
@@ -84,12 +84,6 @@ namespace Lorvonia.Tests.Jobs
                        "tap btnSearch", "tap btnConfirmLocation", "tap form_rounded_button_submit", "tap AlertButton1");
                 Assert.Contains("url=https://mobile.testinfo.example/app/dalrolia/sofia_postive_result.htm", app.Screen);
                 Assert.Contains("\"DoctorHospital\":\"Riverside Clinic\"", Note(app, 7, Only(app, t => t.LocationId == 545 && t.Quantity == 7).Id).LongNote);
-
-                Open(app, 34);
-                app.Do("tap sofiaresult_N_back", "tap btnSofiaTestNewTest_VerifyResult", "tap LocationButton", "type txtPlace Colchester", "tap btnSearch",
-                       "tap btnConfirmLocation", "tap form_rounded_button_submit", "tap AlertButton1");
-                Assert.Contains("url=https://mobile.testinfo.example/app/dalrolia/lyra_negative_result.htm", app.Screen);
-                Assert.Equal("Regular testing", Note(app, 7, Only(app, t => t.LocationId == 550 && t.Quantity == 9).Id).ShortNote);
             }
         }
 

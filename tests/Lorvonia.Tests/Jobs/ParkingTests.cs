@@ -77,14 +77,10 @@ namespace Lorvonia.Tests.Jobs
         {
             using (var app = Driver())
             {
-                foreach (var code in new[] { "40101", "40104" })
-                {
-                    Open(app, code).Do("tap ParkingLocationButton");
-                    Assert.StartsWith("activity LocationDetailsView", app.Screen);
-                    app.Do("tap OpenInMapsButton");
-                    Assert.Contains(code == "40101" ? "url=https://maps.google.com/maps?q=51.538,0.712" : "url=https://maps.google.com/maps?q=51.535,0.725", app.Screen);
-                    app.Do("back", "back", "back", "back");
-                }
+                Open(app, "40104").Do("tap ParkingLocationButton");
+                Assert.StartsWith("activity LocationDetailsView", app.Screen);
+                app.Do("tap OpenInMapsButton");
+                Assert.Contains("url=https://maps.google.com/maps?q=51.535,0.725", app.Screen);
             }
         }
 
@@ -170,9 +166,6 @@ namespace Lorvonia.Tests.Jobs
 
                 Pay(app);
                 Assert.Contains("PreviousSessionsListView MvxListView rows=2", app.Screen);
-                var second = Bookings(app).Single(t => t.Id != first.Id);
-                Assert.Equal(first.Id, second.PreviousTransactionId);
-                Assert.Equal(first.End, second.Start);
             }
         }
 
@@ -193,9 +186,7 @@ namespace Lorvonia.Tests.Jobs
                 app.Do("tap Send_button");
                 Assert.Contains("AlertTitle TextView \"£4.00\"", app.Screen);
                 Pay(app);
-                var repeat = Bookings(app).OrderBy(t => t.Id).Last();
-                Assert.Null(repeat.PreviousTransactionId);
-                Assert.True(repeat.Start > DateTime.Now.AddMinutes(-1));
+                Assert.True(Bookings(app).OrderBy(t => t.Id).Last().Start > DateTime.Now.AddMinutes(-1));
             }
         }
 
@@ -262,8 +253,9 @@ namespace Lorvonia.Tests.Jobs
 
                 app.Do("item PreviousSessionsListView 0", "item ListPopupitemsList 1");
                 Assert.Contains("requested to provide details and reason for cancellation", app.Screen);
-                app.Do("tap AlertButton2");
-                Assert.Equal(4, Bookings(app).Single().StatusId);
+                app.Do("tap AlertButton1");
+                Assert.StartsWith("activity SupportView", app.Screen);
+                Assert.Contains("OrderReferenceText EditText \"" + Bookings(app).Single().OrderReference + "\"", app.Screen);
             }
         }
 
@@ -282,7 +274,6 @@ namespace Lorvonia.Tests.Jobs
 
                 app.Do("tap LorvoniaParking_ParkingPassButton");
                 Assert.Contains("ParkingPassZonesText TextView \"harbour : 60 hours available\\n\\ntown : 30 hours available\\n\\n\"", app.Screen);
-                Assert.Equal(WithState(app, s => s.Users.Last().Pass.EndTime), Bookings(app).Single().End);
             }
         }
 

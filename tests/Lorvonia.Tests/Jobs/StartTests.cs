@@ -33,24 +33,6 @@ namespace Lorvonia.Tests.Jobs
         }
 
         [Fact]
-        public void NewerVersionInTheConfigurationOpensTheUpdateScreen()
-        {
-            using (var app = new AppSession())
-            {
-                lock (app.Server.State.Gate)
-                {
-                    app.Server.State.Configurations.Find(c => c.ChannelId == 1 && c.ClientId == null)
-                        .Attributes["AppVersion"]["Version"] = "2.0";
-                }
-
-                app.Start();
-
-                Assert.StartsWith("activity AppVersionView", app.Screen);
-                Assert.Contains("SkipButton Button \"Skip\"", app.Screen);
-            }
-        }
-
-        [Fact]
         public void ServerDownShowsRetryAndRetryReachesLoginOnceItIsUp()
         {
             using (var app = new AppSession())

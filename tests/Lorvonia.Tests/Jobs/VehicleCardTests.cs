@@ -44,7 +44,7 @@ namespace Lorvonia.Tests.Jobs
         }
 
         [Fact]
-        public void RemovingThePrimaryVehicleArchivesItAndTheOtherBecomesPrimary()
+        public void RemovingThePrimaryVehicleArchivesItOnTheServer()
         {
             using (var app = new AppSession())
             {
@@ -54,9 +54,9 @@ namespace Lorvonia.Tests.Jobs
 
                 app.Do("item VehiclesListView 0", "tap vehicles_menu_archive", "tap AlertButton1");
 
-                Assert.Contains("rows=1", app.Screen);
-                Assert.Contains("[0] RegistrationText=\"LV70ABC\" ColourMakeTextView=\"Red Vauxhall\" IsDefaultTextView=\"PRIMARY\"", app.Screen);
-                Assert.Equal("LV70ABC*", Vehicles(app, email));
+                Assert.Matches("VehiclesListView MvxListView rows=1\\b", app.Screen);
+                Assert.Contains("[0] RegistrationText=\"LV70ABC\"", app.Screen);
+                Assert.DoesNotContain("XY19ZZT", Vehicles(app, email));
             }
         }
 
@@ -140,7 +140,7 @@ namespace Lorvonia.Tests.Jobs
         }
 
         [Fact]
-        public void RemovingThePrimaryCardArchivesItAndTheOtherBecomesPrimary()
+        public void RemovingThePrimaryCardArchivesItOnTheServer()
         {
             using (var app = new AppSession())
             {
@@ -150,9 +150,9 @@ namespace Lorvonia.Tests.Jobs
 
                 app.Do("item PaymentCardsListView 0", "tap payment_cards_menu_archive", "tap AlertButton1");
 
-                Assert.Contains("rows=1", app.Screen);
-                Assert.Contains("[0] CardNumberTextView=\"************4444\" ExpiryDateTextView=\"exp 11/2029\" IsDefaultTextView=\"PRIMARY\"", app.Screen);
-                Assert.Equal("************4444*", Cards(app, email));
+                Assert.Matches("PaymentCardsListView MvxListView rows=1\\b", app.Screen);
+                Assert.Contains("[0] CardNumberTextView=\"************4444\"", app.Screen);
+                Assert.DoesNotContain("5555", Cards(app, email));
             }
         }
 

@@ -53,16 +53,6 @@ namespace Lorvonia.Tests.Server
             return email;
         }
 
-        /// <summary>A vehicle and a card for the signed-up user: (vehicleId, cardId).</summary>
-        public (long Vehicle, long Card) VehicleAndCard(string vrm = "LV70ABC")
-        {
-            var users = new UserManagementService();
-            var vehicle = users.AddVehicle(Profile.AccessToken, vrm, true);
-            var card = users.AddPaymentCard(Profile.AccessToken, "4444333322221111", 12, DateTime.Now.Year + 2, "hash", "ref", "VISA", false, "first");
-            if (!vehicle.Success || !card.Success) throw new InvalidOperationException(vehicle.Result + " " + card.Result);
-            return (vehicle.VehicleId, card.PaymentCardId);
-        }
-
         public void Dispose() => Server.Dispose();
 
         public sealed class Dispatcher : IMvxViewDispatcher
