@@ -46,9 +46,10 @@ namespace Com.Zaltavex
 				// which is long enough because Java copies the argument during the call.
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (value);
-				if (GetType () == ThresholdType)
+				if (GetType () == ThresholdType) {
 					JNIEnv.CallVoidMethod (Handle, id_setDeliveryName_Lcom_zaltavex_Name_, __args);
-				else {
+					GC.KeepAlive (value);
+				} else {
 					// The method ID is looked up on ThresholdClass on every call rather than
 					// cached, because it depends on which class the subclass registered.
 					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setDeliveryName", "(Lcom/zaltavex/Name;)V"), __args);
