@@ -212,6 +212,12 @@ namespace Lorvonia.AppAndroid.Views
             // 20) to (12, 25).
             var bounds = new LatLngBounds(new LatLng(max.Latitude, min.Longitude), new LatLng(min.Latitude, max.Longitude));
             // NewLatLngBounds without width and height needs the map to be laid out already.
+            var mapView = FindViewById(Resource.Id.map);
+            if (mapView != null && (mapView.Width == 0 || mapView.Height == 0))
+            {
+                mapView.Post(() => ZoomAllAnnotations(animate));
+                return;
+            }
             _googleMap.MoveCamera(CameraUpdateFactory.NewLatLngBounds(bounds, 64));
         }
 

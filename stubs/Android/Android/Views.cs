@@ -124,6 +124,19 @@ namespace Android.Views
             Top = t;
             Width = r - l;
             Height = b - t;
+            OnLayout(true, l, t, r, b);
+        }
+
+        /// <summary>A view group places its children; here each fills its parent.</summary>
+        protected virtual void OnLayout(bool changed, int l, int t, int r, int b)
+        {
+        }
+
+        /// <summary>Runs the action on the UI queue, after what is already there (such as the first layout pass).</summary>
+        public bool Post(Action action)
+        {
+            Device.Post(action);
+            return true;
         }
 
         public void Measure(int widthMeasureSpec, int heightMeasureSpec)
@@ -229,6 +242,14 @@ namespace Android.Views
 
             _children.Add(child);
             child.Parent = this;
+        }
+
+        protected override void OnLayout(bool changed, int l, int t, int r, int b)
+        {
+            foreach (var child in _children.ToArray())
+            {
+                child.Layout(0, 0, r - l, b - t);
+            }
         }
 
         public void RemoveView(View child)
@@ -341,6 +362,8 @@ namespace Android.Views
             if (view != null)
             {
                 decor.AddView(view);
+                // The first layout pass runs after the current UI message, as the window's traversal does.
+                Device.Post(() => decor.Layout(0, 0, Device.DisplayWidth, Device.DisplayHeight));
             }
         }
 
