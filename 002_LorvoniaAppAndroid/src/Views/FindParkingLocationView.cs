@@ -196,8 +196,7 @@ namespace Lorvonia.AppAndroid.Views
             }
             else
             {
-                _lastUserLocationNearestLocationSearch.Latitude = _currentPositionMarker.Position.Latitude;
-                _lastUserLocationNearestLocationSearch.Longitude = _currentPositionMarker.Position.Longitude;
+                _lastUserLocationNearestLocationSearch = new LatLng(_currentPositionMarker.Position.Latitude, _currentPositionMarker.Position.Longitude);
             }
 
             var ViewModel = (FindParkingLocationViewModel)this.ViewModel;
@@ -365,9 +364,9 @@ namespace Lorvonia.AppAndroid.Views
 
         void InitializeLocationManager()
         {
-            // The provider is chosen once. An empty string means no fine provider was enabled, and
-            // it stays empty, so updates are never requested afterwards.
-            if (_locationProvider == null)
+            // The provider is kept once one is found. An empty string means no fine provider was
+            // enabled, and the choice is tried again on the next call.
+            if (string.IsNullOrEmpty(_locationProvider))
             {
                 _locationManager = (LocationManager)base.GetSystemService(Context.LocationService);
                 if(_locationManager != null)
