@@ -107,6 +107,7 @@ namespace Lorvonia.AppAndroid.Views
 			if ((int)_list [position].IconId == -1) {
 				iv.Visibility = ViewStates.Invisible;
 			} else {
+				iv.Visibility = ViewStates.Visible;
 				iv.SetImageResource (UiHelpers.Icons.GetIcon (_list [position].IconId));
 			}
 
