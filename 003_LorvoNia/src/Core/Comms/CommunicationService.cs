@@ -299,7 +299,13 @@ namespace Lorvonia.Core.Comms
 							try
 							{
 								var deserialised = JsonConvert.DeserializeObject<T>(result);
-								return deserialised as SuccessResponse;
+
+								if (deserialised is SuccessResponse)
+								{
+									return deserialised as SuccessResponse;
+								}
+
+								return new SuccessResponse();
 							}
 							catch (Exception)
 							{
@@ -329,8 +335,8 @@ namespace Lorvonia.Core.Comms
 
 		/// <summary>
 		/// Builds a FailureResponse from the error body. If the body is not JSON, the raw text (or
-		/// "Unexpected error.") becomes both Message and Error, and the status code stays at its
-		/// default.
+		/// "Unexpected error.") becomes both Message and Error, and the status code is still taken
+		/// from the response.
 		/// </summary>
 		private FailureResponse BuildFailureResponse(HttpResponseMessage response)
 		{
@@ -385,6 +391,7 @@ namespace Lorvonia.Core.Comms
 				failureResponse = new FailureResponse();
 				failureResponse.Message = errorJson;
 				failureResponse.Error = errorJson;
+				failureResponse.HttpStatusCode = response.StatusCode;
 			}
 
 			return failureResponse;
