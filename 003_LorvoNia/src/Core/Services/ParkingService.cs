@@ -2,6 +2,7 @@ using Lorvonia.Core.API;
 using Lorvonia.Core.Comms;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using LorvoNia.Common.DomainEntities.Parking;
 using Lorvonia.Core.Utilities;
 using LorvoNia.Common.DomainEntities.TariffEngine;
@@ -53,10 +54,10 @@ namespace Lorvonia.Core.Services
             ICommunicationService commService = new CommunicationService();
 
             Dictionary<string, string> parameters = new Dictionary<string, string>();
-            // Coordinates use the current culture's ToString, so the decimal separator depends on
+            // Coordinates use the invariant culture, so the decimal separator does not depend on
             // device settings.
-            parameters.Add("latitude", latitude.ToString());
-            parameters.Add("longitude", longitude.ToString());
+            parameters.Add("latitude", latitude.ToString(CultureInfo.InvariantCulture));
+            parameters.Add("longitude", longitude.ToString(CultureInfo.InvariantCulture));
             // Zero or a negative client id means no client filter.
             if (clientId > 0)
                 parameters.Add("clientId", clientId.ToString());
