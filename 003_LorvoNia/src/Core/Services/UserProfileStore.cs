@@ -954,7 +954,6 @@ namespace Lorvonia.Core.Services
                 {
                     ErrResult = serviceResult.Result;
                 }
-                PermitsLoaded = true;
             }
             catch (Exception ex)
             {
