@@ -754,7 +754,7 @@ namespace Lorvonia.Core.ViewModels
 
             // The list is skipped and the card screen opened only when there are no cards, no
             // enabled wallet and no pass option.
-            if ((_userProfileStore.PaymentCards.Count == 0) && (nativeDevicePaymentDetails.IsEnabled == false) && (isPassAvailable == false))
+            if ((_userProfileStore.PaymentCards.Count == 0) && (nativeDevicePaymentDetails == null || nativeDevicePaymentDetails.IsEnabled == false) && (isPassAvailable == false))
             {
                 Mvx.Resolve<IPresenter>().LaunchView(MainViews.PaymentCards, SlideMode.FromRight, MainViews.CreateParking);
             }
