@@ -476,6 +476,8 @@ namespace Lorvonia.Core.ViewModels
                         _parkingCreateBookingResult.BookingResponse.TransactionId,
                         -1);
 
+                    if (!_userAddNoteResult.Success) { return; }
+
                     string longNoteJson2 = "";
                     _dalroLiaTrackLongNote = new DalroLiaTrackLongNote();
                     _dalroLiaTrackLongNote.TrackingTypeId = _selectedVaccineId;
@@ -484,9 +486,8 @@ namespace Lorvonia.Core.ViewModels
                     _dalroLiaTrackLongNote.TrackingDateTime = DateTime.Now;
                     longNoteJson2 = JsonConvert.SerializeObject(_dalroLiaTrackLongNote);
 
-                    // The second note overwrites _userAddNoteResult, so only this call's success
-                    // is checked afterwards. A failure of the first note goes unnoticed if this
-                    // one succeeds.
+                    // The second note overwrites _userAddNoteResult. It is only sent after the
+                    // first note succeeded, so a failure of either note is checked afterwards.
                     _userAddNoteResult = _userManagementService.AddNote(
                         _userProfileStore.AccessToken,
                         PostCodePlace,
