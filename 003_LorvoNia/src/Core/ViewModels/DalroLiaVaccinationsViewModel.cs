@@ -13,6 +13,7 @@ using Lorvonia.Core.Local;
 using Newtonsoft.Json;
 using System.Xml.Serialization;
 using System.Net;
+using System.Globalization;
 
 namespace Lorvonia.Core.ViewModels
 {
@@ -94,8 +95,8 @@ namespace Lorvonia.Core.ViewModels
                             String.Format("https://mobile.healthapp.example/QuickTestVaccination?vacc={0}&datetime={1}&lat={2}&lng={3}&clinic={4}&clinician={5}&location={6}",
                                 WebUtility.UrlEncode(_userGetNotesResult.Notes.NoteDetails.First().ShortNote),
                                 WebUtility.UrlEncode(_dalroLiaVaccineLongNote.VaccinationDateTime.ToString()),
-                                _dalroLiaVaccineLongNote.Latitude,
-                                _dalroLiaVaccineLongNote.Longitude,
+                                Convert.ToString(_dalroLiaVaccineLongNote.Latitude, CultureInfo.InvariantCulture),
+                                Convert.ToString(_dalroLiaVaccineLongNote.Longitude, CultureInfo.InvariantCulture),
                                 WebUtility.UrlEncode(_dalroLiaVaccineLongNote.DoctorHospital),
                                 WebUtility.UrlEncode(_dalroLiaVaccineLongNote.ClinicianName),
                                 WebUtility.UrlEncode(_dalroLiaVaccineLongNote.LocaitonName)
