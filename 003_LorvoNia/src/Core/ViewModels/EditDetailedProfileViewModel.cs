@@ -328,9 +328,8 @@ namespace Lorvonia.Core.ViewModels
 			_userProfileStore.DateOfBirth = _userProfileStore.DateOfBirth ?? new DateTime (1900, 1, 1);
 			// Only the year changes; the stored month and day are kept. If no date was stored, 1
 			// January is used. For example, 15 March 1980 with 1975 picked becomes 15 March 1975.
-			// A stored 29 February with a non-leap year picked makes the DateTime constructor
-			// throw.
-			_userProfileStore.DateOfBirth = new DateTime (_ages [e.itemSelected], _userProfileStore.DateOfBirth.Value.Month, _userProfileStore.DateOfBirth.Value.Day);
+			// A stored 29 February with a non-leap year picked becomes 28 February.
+			_userProfileStore.DateOfBirth = new DateTime (_ages [e.itemSelected], _userProfileStore.DateOfBirth.Value.Month, Math.Min (_userProfileStore.DateOfBirth.Value.Day, DateTime.DaysInMonth (_ages [e.itemSelected], _userProfileStore.DateOfBirth.Value.Month)));
 		}
 
         /// <summary>
