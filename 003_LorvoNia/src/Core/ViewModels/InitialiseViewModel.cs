@@ -107,9 +107,11 @@ namespace Lorvonia.Core.ViewModels
 
                     if (!isSuccess)
                     {
-                        // After this alert the method still closes and navigates, so a retry from
-                        // the alert runs Initialise on a closed view model.
+                        // The method stops after this alert, so a retry from the alert runs
+                        // Initialise on this still open view model.
+                        Mvx.Resolve<IBusyIndicator>().HideBusy();
                         ErrorAlert(error);
+                        return;
                     }
                 }
                 Mvx.Resolve<IBusyIndicator>().HideBusy();
