@@ -218,7 +218,10 @@ namespace Lorvonia.Core.ViewModels
                 // object. The payment card id is read only after that, so it is the id of the
                 // fresh object and not one kept from before.
                 LoadPassLocationDetails();
-                LoadDurations();
+                if (_userProfileStore.RequestedParkingSessionDetails.LocationDetails != null)
+                {
+                    LoadDurations();
+                }
 
                 PaymentCard p = null;
 
