@@ -221,11 +221,12 @@ namespace Lorvonia.Core.ViewModels
 
         #region Methods
 
-        private void LoadPaymentCards()
+        private async void LoadPaymentCards()
         {
             Mvx.Resolve<IBusyIndicator>().DisplayBusy("Loading cards ... Please wait");
-            string result = Task.Factory.StartNew(() => LoadPaymentCardsAsync()).Result;
+            string result = await Task.Factory.StartNew(() => LoadPaymentCardsAsync());
             Mvx.Resolve<IBusyIndicator>().HideBusy();
+            RaisePropertyChanged(() => PaymentCardsList);
             if (!string.IsNullOrEmpty(result))
             {
                 Mvx.Resolve<IAlertPopup>().DisplayAlert(this, new AlertPopupBuilder
