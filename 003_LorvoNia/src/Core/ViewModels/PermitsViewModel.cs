@@ -51,8 +51,8 @@ namespace Lorvonia.Core.ViewModels
             _callingView = Mvx.Resolve<IPresenter>().CallingView;
             _mode = Mvx.Resolve<IPresenter>().Mode;
 
-            // Permits load inside the constructor, so constructing this view model blocks until
-            // the load ends.
+            // Permits load starts inside the constructor and finishes in the background, so
+            // constructing this view model does not wait for the load.
             LoadPermits();
         }
 
@@ -121,12 +121,12 @@ namespace Lorvonia.Core.ViewModels
             }
         }
 
-        private void LoadPermits()
+        private async void LoadPermits()
         {
             Mvx.Resolve<IBusyIndicator>().DisplayBusy("Loading permits ... Please wait");
-            // .Result blocks the calling thread until the load finishes. The busy indicator is
+            // The load is awaited, so the calling thread is not blocked. The busy indicator is
             // shown and hidden on either side of that wait.
-            var result = Task.Factory.StartNew(() => LoadPermitsAsync()).Result;
+            var result = await Task.Factory.StartNew(() => LoadPermitsAsync());
             Mvx.Resolve<IBusyIndicator>().HideBusy();
 
             // LoadPermits in the store returns an error message, or null or empty on success; any
