@@ -107,7 +107,7 @@ namespace Lorvonia.Core.ViewModels
             ResultN = false;
             ResultI = false;
             _setResultButtonsCallback = null;
-            // Default rate used when VerifyResult finds none of the three result flags set.
+            // Default rate until VerifyResult sets one from the result flags.
             _testResultRate = DalroLiaRatesEnum.Sofia_Invalid;
 
             if (_dalroLiaRates == null) _dalroLiaRates = (new DalroLiaRates());
@@ -333,17 +333,16 @@ namespace Lorvonia.Core.ViewModels
 
         private void VerifyResult()
         {
-            // Test type 1 maps to the Sofia rates and 2 to the Lyra rates. Any other value stops
-            // here with an error, before the result text or buttons change.
-            if (_userProfileStore.QukTest_TestType == 1)
+            // Test type 1 maps to the Sofia rates and 2 to the Lyra rates. Any other value, or no
+            // result flag set, stops here with an error, before the result text or buttons change.
+            if (_userProfileStore.QukTest_TestType == 1 && (_resultP || _resultN || _resultI))
             {
-                // P is checked before N, and N before I. If no flag is set, TestResultRate keeps
-                // its previous value.
+                // P is checked before N, and N before I.
                 if (_resultP) TestResultRate = DalroLiaRatesEnum.Sofia_Positive;
                 else if (_resultN) TestResultRate = DalroLiaRatesEnum.Sofia_Negative;
                 else if (_resultI) TestResultRate = DalroLiaRatesEnum.Sofia_Invalid;
             }
-            else if (_userProfileStore.QukTest_TestType == 2)
+            else if (_userProfileStore.QukTest_TestType == 2 && (_resultP || _resultN || _resultI))
             {
                 if (_resultP) TestResultRate = DalroLiaRatesEnum.Lyra_Positive;
                 else if (_resultN) TestResultRate = DalroLiaRatesEnum.Lyra_Negative;
@@ -571,6 +570,7 @@ namespace Lorvonia.Core.ViewModels
                         7,
                         _parkingCreateBookingResult.BookingResponse.TransactionId,
                         -1);
+                    if (!_userAddNoteResult.Success) return;
 
                     serialisedObject = "";
                     _dalroLiaTrackLongNote = new DalroLiaTrackLongNote();
@@ -588,8 +588,8 @@ namespace Lorvonia.Core.ViewModels
                     serialisedObject = JsonConvert.SerializeObject(_dalroLiaTrackLongNote);
 
                     // The second note holds the tracking record and is attached to the user id.
-                    // Its result overwrites the first note's result, so only this call's outcome
-                    // is checked afterwards.
+                    // It runs only when the first note succeeded, and its result then replaces the
+                    // first note's result for the check afterwards.
                     _userAddNoteResult = _userManagementService.AddNote(_userProfileStore.AccessToken,
                         PostCodePlace,
                         serialisedObject,
