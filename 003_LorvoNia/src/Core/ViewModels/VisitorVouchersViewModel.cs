@@ -616,7 +616,7 @@ namespace Lorvonia.Core.ViewModels
         {
             NativeDevicePaymentDetails details = Mvx.Resolve<INativeDevicePayment>().GetNativeDeviceDetails();
 
-            if (_userProfileStore.PaymentCards.Count == 0 && (!details.IsEnabled))
+            if (_userProfileStore.PaymentCards.Count == 0 && (details == null || !details.IsEnabled))
             {
                 Mvx.Resolve<IPresenter>().LaunchView(MainViews.PaymentCards, SlideMode.FromRight, MainViews.VisitorVouchers, -1);
                 return;
