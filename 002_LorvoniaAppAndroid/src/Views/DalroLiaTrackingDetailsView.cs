@@ -200,10 +200,8 @@ namespace Lorvonia.AppAndroid.Views
             foreach (var annotation in _locationMarkers)
             {
                 var coordinate = annotation.Position;
-                min.Longitude = System.Math.Min(min.Longitude, coordinate.Longitude);
-                min.Latitude = System.Math.Max(min.Latitude, coordinate.Latitude);
-                max.Longitude = System.Math.Max(max.Longitude, coordinate.Longitude);
-                max.Latitude = System.Math.Min(max.Latitude, coordinate.Latitude);
+                min = new LatLng(System.Math.Max(min.Latitude, coordinate.Latitude), System.Math.Min(min.Longitude, coordinate.Longitude));
+                max = new LatLng(System.Math.Min(max.Latitude, coordinate.Latitude), System.Math.Max(max.Longitude, coordinate.Longitude));
             }
             LatLng center = new LatLng(min.Latitude - ((min.Latitude - max.Latitude) * 0.5), min.Longitude + ((max.Longitude - min.Longitude) * 0.5));
 

@@ -171,9 +171,9 @@ namespace Android.Gms.Maps.Model
             Longitude = longitude;
         }
 
-        public double Latitude { get; set; }
+        public double Latitude { get; }
 
-        public double Longitude { get; set; }
+        public double Longitude { get; }
 
         public override string ToString()
         {
