@@ -96,14 +96,19 @@ namespace Cirrious.MvvmCross.ViewModels
                 return;
             }
 
-            Action raise = () => handler(this, new PropertyChangedEventArgs(propertyName));
+            InvokeOnMainThread(() => handler(this, new PropertyChangedEventArgs(propertyName)));
+        }
+
+        /// <summary>Runs the action on the UI thread when a dispatcher is registered, else at once.</summary>
+        protected void InvokeOnMainThread(Action action)
+        {
             if (Mvx.CanResolve<IMvxMainThreadDispatcher>())
             {
-                Mvx.Resolve<IMvxMainThreadDispatcher>().RequestMainThreadAction(raise);
+                Mvx.Resolve<IMvxMainThreadDispatcher>().RequestMainThreadAction(action);
             }
             else
             {
-                raise();
+                action();
             }
         }
     }

@@ -12,8 +12,8 @@ using System.Collections.ObjectModel;
 namespace Lorvonia.Core.ViewModels
 {
     /// <summary>
-    /// Shows the stored test-tracking notes. Loading happens in the constructor, so the list is
-    /// filled before any view reads it.
+    /// Shows the stored test-tracking notes. Loading starts in the constructor and runs in the
+    /// background; the list is filled once it completes.
     /// </summary>
     public class DalroLiaTrackingDetailsViewModel : MvxViewModel, ICacheableViewModel
     {
@@ -28,20 +28,23 @@ namespace Lorvonia.Core.ViewModels
         private void LoadTrackingSessions()
         {
             Mvx.Resolve<IBusyIndicator>().DisplayBusy("Loading tracking ... Please wait");
-            // Reading .Result blocks the calling thread until the load finishes, so the busy
-            // indicator stays up for the whole load. An empty or null string means success.
-            var checkResult = Task.Factory.StartNew(LoadTrackingSessionsAsync).Result;
-            Mvx.Resolve<IBusyIndicator>().HideBusy();
-
-            if (!string.IsNullOrEmpty(checkResult))
+            // The load runs on a background thread and the busy indicator stays up until it
+            // finishes, then is hidden on the main thread. An empty or null string means success.
+            Task.Factory.StartNew(LoadTrackingSessionsAsync).ContinueWith(t => InvokeOnMainThread(() =>
             {
-                Mvx.Resolve<IAlertPopup>().DisplayAlert(this, new AlertPopupBuilder
+                var checkResult = t.Result;
+                Mvx.Resolve<IBusyIndicator>().HideBusy();
+
+                if (!string.IsNullOrEmpty(checkResult))
                 {
-                    Title = string.Format("{0} Tracking", "Northgate Kerbside"),
-                    Message = checkResult,
-                    AlertType = AlertTypes.Error
-                });
-            }
+                    Mvx.Resolve<IAlertPopup>().DisplayAlert(this, new AlertPopupBuilder
+                    {
+                        Title = string.Format("{0} Tracking", "Northgate Kerbside"),
+                        Message = checkResult,
+                        AlertType = AlertTypes.Error
+                    });
+                }
+            }));
         }
 
         /// <summary>
