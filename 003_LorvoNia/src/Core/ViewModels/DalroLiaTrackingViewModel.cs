@@ -58,23 +58,23 @@ namespace Lorvonia.Core.ViewModels
             _userProfileStore.MapSearchLatitude = 0;
             _userProfileStore.MapSearchLongitude = 0;
 
-            // Runs in the constructor and blocks until the sessions are loaded, with the busy
+            // Starts in the constructor and loads the sessions in the background, with the busy
             // indicator shown meanwhile.
             LoadTrackingSessions();
 
             _bookingInProgress = false;
         }
 
-        private void LoadTrackingSessions()
+        private async void LoadTrackingSessions()
         {
             Mvx.Resolve<IBusyIndicator>().DisplayBusy("Loading tracking ... Please wait");
 
-            // Reading .Result waits for the load, so the busy indicator is hidden only after the
-            // sessions are in the store.
-            string result = Task.Factory.StartNew(() =>
+            // Awaiting the load keeps the UI thread free, and the busy indicator is hidden only
+            // after the sessions are in the store.
+            string result = await Task.Factory.StartNew(() =>
             {
                 return LoadTrackingSessionsAsync();
-            }).Result;
+            });
             Mvx.Resolve<IBusyIndicator>().HideBusy();
 
             // A null or empty result means the load succeeded. Any other text is an error message

@@ -62,8 +62,8 @@ namespace Lorvonia.Core.ViewModels
             // built. Navigating to this screen again needs a new instance to pick up new values.
             _callingView = Mvx.Resolve<IPresenter>().CallingView;
             _mode = Mvx.Resolve<IPresenter>().Mode;
-            // Loads the vehicles synchronously inside the constructor, so the view model is not
-            // ready until the load has finished or failed.
+            // Starts loading the vehicles inside the constructor; the load finishes in the
+            // background.
             LoadVehicles();
         }
         #endregion
@@ -113,15 +113,15 @@ namespace Lorvonia.Core.ViewModels
         #region Private Methods
 
         /// <summary>
-        /// Shows a busy indicator and then blocks on .Result until the store load completes. The UI
-        /// thread stays held for the whole load.
+        /// Shows a busy indicator and then awaits the store load, so the UI thread is not held
+        /// while it runs.
         /// </summary>
-        private void LoadVehicles()
+        private async void LoadVehicles()
         {
             Mvx.Resolve<IBusyIndicator>().DisplayBusy("Loading vehicles ... Please wait");
             // An empty or null message means success. Any other text is shown to the user as an
             // error.
-            string LoadMessage = Task.Factory.StartNew<string>(() => { return LoadVehiclesAsync(); }).Result;
+            string LoadMessage = await Task.Factory.StartNew<string>(() => { return LoadVehiclesAsync(); });
             Mvx.Resolve<IBusyIndicator>().HideBusy();
 
             // check for a problem with the loading.
