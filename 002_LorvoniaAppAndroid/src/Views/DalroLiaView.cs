@@ -218,7 +218,7 @@ namespace Lorvonia.AppAndroid.Views
                     {
                         // Only the first entry decides the outcome. With the order of
                         // PermissionsGroupLocation, that entry is coarse location.
-                        if (grantResults[0] == (int)Android.Content.PM.Permission.Granted)
+                        if (grantResults.Length > 0 && grantResults[0] == (int)Android.Content.PM.Permission.Granted)
                         {
                             //Permission granted
                             Toast.MakeText(this, "Permissions granted.", ToastLength.Short).Show();

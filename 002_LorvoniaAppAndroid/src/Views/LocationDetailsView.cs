@@ -303,7 +303,7 @@ namespace Lorvonia.AppAndroid.Views
                 case RequestLocationId:
                     {
                         // Only the first result, coarse location, decides the outcome.
-                        if (grantResults[0] == (int)Android.Content.PM.Permission.Granted)
+                        if (grantResults.Length > 0 && grantResults[0] == (int)Android.Content.PM.Permission.Granted)
                         {
                             //Permission granted
                             Toast.MakeText(this, "Permissions granted.", ToastLength.Short).Show();
