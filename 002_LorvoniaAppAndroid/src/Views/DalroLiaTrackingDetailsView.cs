@@ -289,9 +289,9 @@ namespace Lorvonia.AppAndroid.Views
 
         void InitializeLocationManager()
         {
-            // The provider is chosen only once; an empty string records that no enabled
-            // fine-accuracy provider existed, so the lookup is not repeated.
-            if (_locationProvider == null)
+            // The provider is kept once one is found; an empty string records that no enabled
+            // fine-accuracy provider existed, so the next call looks again.
+            if (string.IsNullOrEmpty(_locationProvider))
             {
                 _locationManager = (LocationManager) GetSystemService(LocationService);
                 if (_locationManager != null)
@@ -387,8 +387,8 @@ namespace Lorvonia.AppAndroid.Views
                     // And restart the code
 
                     Toast.MakeText(this, "Permissions granted.", ToastLength.Short).Show();
-                    // Re-runs setup; the provider cached earlier is reused, so an earlier empty
-                    // result is not looked up again.
+                    // Re-runs setup; a provider found earlier is reused, and an earlier empty
+                    // result is looked up again.
                     InitializeLocationManager();
                 }
                 else

@@ -205,12 +205,12 @@ namespace Lorvonia.AppAndroid.Views
         }
 
         /// <summary>
-        /// The provider is chosen once, on the first call. Later calls only register for updates
-        /// again.
+        /// The provider is kept once one is found; until then each call looks again. Later calls
+        /// only register for updates again.
         /// </summary>
         void InitializeLocationManager()
         {
-            if (_locationProvider == null)
+            if (string.IsNullOrEmpty(_locationProvider))
             {
                 _locationManager = (LocationManager)GetSystemService(LocationService);
                 if (_locationManager != null)
@@ -229,8 +229,8 @@ namespace Lorvonia.AppAndroid.Views
                     }
                     else
                     {
-                        // The empty string records that the lookup ran, so it is not repeated. It
-                        // also keeps updates from being requested.
+                        // The empty string keeps updates from being requested until a later call
+                        // finds a provider.
                         _locationProvider = string.Empty;
                     }
                 }
