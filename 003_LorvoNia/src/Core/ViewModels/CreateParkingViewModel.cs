@@ -1157,7 +1157,7 @@ namespace Lorvonia.Core.ViewModels
 
         private void ShowBookingSuccessfulView()
         {
-            _userProfileStore.SetGenericWebView("Booking successful", false, string.Format("https://noticeboard.example/Noticeboard?clientid={0}&lat={1}&lng={2}&backgroundcolour={3}&productreference={4}&orderreference={5}", _userProfileStore.RequestedParkingSessionDetails.LocationDetails.ClientId, _userProfileStore.RequestedParkingSessionDetails.LocationDetails.Address.Latitude, _userProfileStore.RequestedParkingSessionDetails.LocationDetails.Address.Longitude, Mvx.Resolve<IPresenter>().GetBackgroundColourHex(),
+            _userProfileStore.SetGenericWebView("Booking successful", false, string.Format(System.Globalization.CultureInfo.InvariantCulture, "https://noticeboard.example/Noticeboard?clientid={0}&lat={1}&lng={2}&backgroundcolour={3}&productreference={4}&orderreference={5}", _userProfileStore.RequestedParkingSessionDetails.LocationDetails.ClientId, _userProfileStore.RequestedParkingSessionDetails.LocationDetails.Address.Latitude, _userProfileStore.RequestedParkingSessionDetails.LocationDetails.Address.Longitude, Mvx.Resolve<IPresenter>().GetBackgroundColourHex(),
                 _userProfileStore.RequestedParkingSessionDetails.LocationDetails.Reference, _parkingCreateBookingResult.BookingResponse.OrderReference), "", string.Format("Order ref : {0}\nAuth code : {1}", _parkingCreateBookingResult.BookingResponse.OrderReference, _parkingCreateBookingResult.BookingResponse.AuthCode), 1, "Done", MainViews.LorvoniaParking);
             Mvx.Resolve<IPresenter>().LaunchView(MainViews.GenericWeb, SlideMode.FromLeft, MainViews.Undefined);
         }
