@@ -384,9 +384,8 @@ namespace Lorvonia.Core.ViewModels
             NativeDevicePaymentDetails nativeDevicePaymentDetails = Mvx.Resolve<INativeDevicePayment>().GetNativeDeviceDetails();
 
             // Having no stored cards and no enabled wallet leads straight to the card screen,
-            // because there is nothing to choose from. This assumes GetNativeDeviceDetails returns
-            // a non-null object.
-            if (_userProfileStore.PaymentCards.Count == 0 && !nativeDevicePaymentDetails.IsEnabled)
+            // because there is nothing to choose from. No wallet details count as no wallet.
+            if (_userProfileStore.PaymentCards.Count == 0 && (nativeDevicePaymentDetails == null || !nativeDevicePaymentDetails.IsEnabled))
             {
                 Mvx.Resolve<IPresenter>().LaunchView(MainViews.PaymentCards, SlideMode.FromRight, MainViews.ParkingPass);
             }
