@@ -81,9 +81,10 @@ namespace Com.Zaltavex {
 				// and it needs no cleanup.
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (value);
-				if (GetType () == ThresholdType)
+				if (GetType () == ThresholdType) {
 					JNIEnv.CallVoidMethod  (Handle, id_setRecurringRegularAmountUnit_Lcom_zaltavex_AmountUnit_, __args);
-				else {
+					GC.KeepAlive (value);
+				} else {
 					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setRecurringRegularAmountUnit", "(Lcom/zaltavex/AmountUnit;)V"), __args);
 					// The JValue holds only the raw handle of value. KeepAlive stops the managed
 					// wrapper, and the Java reference it owns, from being collected before the
@@ -285,9 +286,10 @@ namespace Com.Zaltavex {
 					id_setRecurringRegularFrequency_Lcom_zaltavex_Frequency_ = JNIEnv.GetMethodID (class_ref, "setRecurringRegularFrequency", "(Lcom/zaltavex/Frequency;)V");
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (value);
-				if (GetType () == ThresholdType)
+				if (GetType () == ThresholdType) {
 					JNIEnv.CallVoidMethod  (Handle, id_setRecurringRegularFrequency_Lcom_zaltavex_Frequency_, __args);
-				else {
+					GC.KeepAlive (value);
+				} else {
 					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setRecurringRegularFrequency", "(Lcom/zaltavex/Frequency;)V"), __args);
 					// This keeps the Frequency wrapper alive until the nonvirtual call has
 					// finished using its handle.
@@ -347,9 +349,10 @@ namespace Com.Zaltavex {
 					id_setRecurringRegularFrequencyRounding_Lcom_zaltavex_FrequencyRounding_ = JNIEnv.GetMethodID (class_ref, "setRecurringRegularFrequencyRounding", "(Lcom/zaltavex/FrequencyRounding;)V");
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (value);
-				if (GetType () == ThresholdType)
+				if (GetType () == ThresholdType) {
 					JNIEnv.CallVoidMethod  (Handle, id_setRecurringRegularFrequencyRounding_Lcom_zaltavex_FrequencyRounding_, __args);
-				else {
+					GC.KeepAlive (value);
+				} else {
 					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setRecurringRegularFrequencyRounding", "(Lcom/zaltavex/FrequencyRounding;)V"), __args);
 					// This keeps the FrequencyRounding wrapper alive until the nonvirtual call has
 					// finished using its handle.

@@ -186,9 +186,10 @@ namespace Com.Zaltavex
 				__args [0] = new JValue (value);
 				// The exact type takes the virtual call. A subclass takes the nonvirtual path so
 				// that its own override does not recurse.
-				if (GetType () == ThresholdType)
+				if (GetType () == ThresholdType) {
 					JNIEnv.CallVoidMethod  (Handle, id_setCardHolderName_Lcom_zaltavex_Name_, __args);
-				else {
+					GC.KeepAlive (value);
+				} else {
 					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setCardHolderName", "(Lcom/zaltavex/Name;)V"), __args);
 					GC.KeepAlive (value);
 				}
@@ -638,9 +639,10 @@ namespace Com.Zaltavex
 				// The Address is passed as its existing handle, so no temporary reference is made.
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (value);
-				if (GetType () == ThresholdType)
+				if (GetType () == ThresholdType) {
 					JNIEnv.CallVoidMethod  (Handle, id_setDeliveryAddress_Lcom_zaltavex_Address_, __args);
-				else {
+					GC.KeepAlive (value);
+				} else {
 					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setDeliveryAddress", "(Lcom/zaltavex/Address;)V"), __args);
 					GC.KeepAlive (value);
 				}

@@ -139,9 +139,10 @@ namespace Com.Zaltavex {
 				// none needs deleting.
 				__args [0] = new JValue (value);
 				// Virtual call for the exact type. Nonvirtual call for subclasses.
-				if (GetType () == ThresholdType)
+				if (GetType () == ThresholdType) {
 					JNIEnv.CallVoidMethod  (Handle, id_setInvoiceAddress_Lcom_zaltavex_Address_, __args);
-				else {
+					GC.KeepAlive (value);
+				} else {
 					// The method ID is looked up on ThresholdClass each time on this path.
 					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setInvoiceAddress", "(Lcom/zaltavex/Address;)V"), __args);
 					// Keeps the managed wrapper, and so its handle, reachable until the Java call
@@ -319,9 +320,10 @@ namespace Com.Zaltavex {
 				// Uses the wrapper's own handle; nothing here to delete.
 				__args [0] = new JValue (value);
 				// Virtual call for the exact type only.
-				if (GetType () == ThresholdType)
+				if (GetType () == ThresholdType) {
 					JNIEnv.CallVoidMethod  (Handle, id_setInvoiceName_Lcom_zaltavex_Name_, __args);
-				else {
+					GC.KeepAlive (value);
+				} else {
 					// Nonvirtual call resolved against ThresholdClass on every call.
 					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setInvoiceName", "(Lcom/zaltavex/Name;)V"), __args);
 					// Keeps value reachable while Java uses its handle.

@@ -43,6 +43,7 @@ namespace Com.Zaltavex
 
 				if (GetType () == ThresholdType) {
 					JNIEnv.CallVoidMethod (Handle, id_setRecurringFinalAmountUnit_Lcom_zaltavex_AmountUnit_, __args);
+					GC.KeepAlive (value);
 				} else {
 					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setRecurringFinalAmountUnit", "(Lcom/zaltavex/AmountUnit;)V"), __args);
 					// Only the non-virtual branch pins the value until the JNI call returns.
@@ -323,6 +324,7 @@ namespace Com.Zaltavex
 
 				if (GetType () == ThresholdType) {
 					JNIEnv.CallVoidMethod (Handle, id_setRecurringInitialAmountUnit_Lcom_zaltavex_AmountUnit_, __args);
+					GC.KeepAlive (value);
 				} else {
 					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setRecurringInitialAmountUnit", "(Lcom/zaltavex/AmountUnit;)V"), __args);
 					// This matches the final-unit setter: the value is kept alive across the

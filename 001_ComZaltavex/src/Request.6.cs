@@ -123,6 +123,7 @@ namespace Com.Zaltavex {
                 args [0] = new JValue (value);
                 if (GetType () == ThresholdType) {
                     JNIEnv.CallVoidMethod (Handle, id_setRequestType_Lcom_zaltavex_RequestType_, args);
+                    GC.KeepAlive (value);
                 } else {
                     JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setRequestType", "(Lcom/zaltavex/RequestType;)V"), args);
                     // The JValue holds only the Java handle of value, not a managed reference.

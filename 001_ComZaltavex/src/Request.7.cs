@@ -34,9 +34,10 @@ namespace Com.Zaltavex {
 				// when the accessor returns, so the array must not be kept past the call.
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (value);
-				if (((object) this).GetType () == ThresholdType)
+				if (((object) this).GetType () == ThresholdType) {
 					JNIEnv.CallVoidMethod  (Handle, id_setThreeDSecureCardHolderEnrolled_Lcom_zaltavex_ThreeDSecureCardHolderEnrolled_, __args);
-				else {
+					GC.KeepAlive (value);
+				} else {
 					// The nonvirtual path looks up the method ID on ThresholdClass on every call
 					// instead of caching it, because ThresholdClass may differ between subclasses.
 					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setThreeDSecureCardHolderEnrolled", "(Lcom/zaltavex/ThreeDSecureCardHolderEnrolled;)V"), __args);
@@ -312,9 +313,10 @@ namespace Com.Zaltavex {
 				// Object arguments are passed by the wrapper's handle directly; no extra reference
 				// is created, so there is nothing to release afterwards.
 				__args [0] = new JValue (value);
-				if (((object) this).GetType () == ThresholdType)
+				if (((object) this).GetType () == ThresholdType) {
 					JNIEnv.CallVoidMethod  (Handle, id_setThreeDSecureIAVFormat_Lcom_zaltavex_IAVFormat_, __args);
-				else {
+					GC.KeepAlive (value);
+				} else {
 					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setThreeDSecureIAVFormat", "(Lcom/zaltavex/IAVFormat;)V"), __args);
 					// Keeps value alive while Java uses its handle on the nonvirtual path.
 					GC.KeepAlive (value);
@@ -373,9 +375,10 @@ namespace Com.Zaltavex {
 					id_setThreeDSecureTransactionStatus_Lcom_zaltavex_ThreeDSecureTransactionStatus_ = JNIEnv.GetMethodID (class_ref, "setThreeDSecureTransactionStatus", "(Lcom/zaltavex/ThreeDSecureTransactionStatus;)V");
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (value);
-				if (((object) this).GetType () == ThresholdType)
+				if (((object) this).GetType () == ThresholdType) {
 					JNIEnv.CallVoidMethod  (Handle, id_setThreeDSecureTransactionStatus_Lcom_zaltavex_ThreeDSecureTransactionStatus_, __args);
-				else {
+					GC.KeepAlive (value);
+				} else {
 					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setThreeDSecureTransactionStatus", "(Lcom/zaltavex/ThreeDSecureTransactionStatus;)V"), __args);
 					// Holds value until the nonvirtual call completes so its handle is not
 					// collected mid-call.

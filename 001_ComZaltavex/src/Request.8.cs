@@ -25,9 +25,10 @@ namespace Com.Zaltavex {
 					id_setThreeDSecureXIDFormat_Lcom_zaltavex_XIDFormat_ = JNIEnv.GetMethodID (class_ref, "setThreeDSecureXIDFormat", "(Lcom/zaltavex/XIDFormat;)V");
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (value);
-				if (((object) this).GetType () == ThresholdType)
+				if (((object) this).GetType () == ThresholdType) {
 					JNIEnv.CallVoidMethod  (Handle, id_setThreeDSecureXIDFormat_Lcom_zaltavex_XIDFormat_, __args);
-				else {
+					GC.KeepAlive (value);
+				} else {
 					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setThreeDSecureXIDFormat", "(Lcom/zaltavex/XIDFormat;)V"), __args);
 					GC.KeepAlive (value);
 				}

@@ -224,6 +224,7 @@ namespace Com.Zaltavex {
 				args [0] = new JValue ((IJavaObject) value);
 				if (GetType () == ThresholdType) {
 					JNIEnv.CallVoidMethod (Handle, id_setURL_Ljava_net_URL_, args);
+					GC.KeepAlive (value);
 				} else {
 					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setURL", "(Ljava/net/URL;)V"), args);
 					// Keeps value alive until the non-virtual call has finished reading its
