@@ -76,7 +76,10 @@ namespace Lorvonia.Tests.Jobs
             using (var app = LoggedIn())
             {
                 Open(app, 30);
-                app.Do("tap sofiaresult_P_back", "tap btnSofiaTestNewTest_VerifyResult", "tap btnSofiaTestNewTest_Reason", "item ListPopupitemsList 2",
+                app.Do("tap btnSofiaTestNewTest_VerifyResult");
+                Assert.Contains("AlertMessage TextView \"Please specify your test result.\"", app.Screen);
+
+                app.Do("tap AlertButton1", "tap sofiaresult_P_back", "tap btnSofiaTestNewTest_VerifyResult", "tap btnSofiaTestNewTest_Reason", "item ListPopupitemsList 2",
                        "tap form_rounded_button_submit");
                 Assert.Contains("AlertMessage TextView \"Please specify the clinic name.\"", app.Screen);
 
@@ -173,14 +176,18 @@ namespace Lorvonia.Tests.Jobs
                     var user = app.Server.State.Users.Single(u => u.Email == email);
                     user.FirstName = "Ana";
                     user.LastName = "Lee";
+                    user.DateOfBirth = new DateTime(2000, 2, 29);
                 }
+
+                // A year with no 29 February.
+                var yearItem = DateTime.IsLeapYear(DateTime.Now.Year - 20) ? 79 : 80;
 
                 app.Start().Do("type UsernameText " + email, "type PasswordText Passw0rd", "tap LoginButton");
                 Open(app, 9);
                 app.Do("type txtHouseNo 99", "type txtPostCode rb1 2ab", "tap btnFindAddress");
                 Assert.Contains("AlertMessage TextView \"Could not find address, please try again.\"", app.Screen);
 
-                app.Do("tap AlertButton1", "type txtHouseNo 12", "tap btnFindAddress", "tap btnYearOfBirth", "item ListPopupitemsList 80", "tap btnGender",
+                app.Do("tap AlertButton1", "type txtHouseNo 12", "tap btnFindAddress", "tap btnYearOfBirth", "item ListPopupitemsList " + yearItem, "tap btnGender",
                        "item ListPopupitemsList 1", "tap btnHighRisk", "item ListPopupitemsList 0", "type txtDoctor Harbour Surgery", "type txtWeight 70",
                        "type txtHeight 175");
                 Assert.Contains("txtAddress TextView \"12 Harbour Road\\nRiverside Bays  RB1 2AB\"", app.Screen);
@@ -190,7 +197,7 @@ namespace Lorvonia.Tests.Jobs
                 lock (app.Server.State.Gate)
                 {
                     var user = app.Server.State.Users.Single(u => u.Email == email);
-                    Assert.Equal(DateTime.Now.Year - 20, user.DateOfBirth.Value.Year);
+                    Assert.Equal(new DateTime(DateTime.Now.Year - 100 + yearItem, 2, 28), user.DateOfBirth.Value.Date);
                     Assert.Equal(1, user.GenderId);
                     Assert.Equal("RB1 2AB", user.Address.PostCode);
                     Assert.Equal("Harbour Surgery|0|70|175", string.Join("|", new[] { 4001, 4003, 1101, 1100 }.Select(t => user.Settings.Single(s => s.TypeId == t).Value)));

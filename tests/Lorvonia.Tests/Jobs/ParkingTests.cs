@@ -274,6 +274,10 @@ namespace Lorvonia.Tests.Jobs
 
                 app.Do("tap LorvoniaParking_ParkingPassButton");
                 Assert.Contains("ParkingPassZonesText TextView \"harbour : 60 hours available\\n\\ntown : 30 hours available\\n\\n\"", app.Screen);
+
+                // Offline neither the pass nor its car park can be loaded; the screen still opens.
+                app.Do("back", "offline", "tap LorvoniaParking_ParkingPassButton");
+                Assert.StartsWith("activity ParkingPassView", app.Screen);
             }
         }
 
