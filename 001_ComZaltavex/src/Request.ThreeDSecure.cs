@@ -34,7 +34,7 @@ namespace Com.Zaltavex {
 				// when the accessor returns, so the array must not be kept past the call.
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (value);
-				if (((object) this).GetType () == ThresholdType) {
+				if (GetType () == ThresholdType) {
 					JNIEnv.CallVoidMethod  (Handle, id_setThreeDSecureCardHolderEnrolled_Lcom_zaltavex_ThreeDSecureCardHolderEnrolled_, __args);
 					GC.KeepAlive (value);
 				} else {
@@ -313,7 +313,7 @@ namespace Com.Zaltavex {
 				// Object arguments are passed by the wrapper's handle directly; no extra reference
 				// is created, so there is nothing to release afterwards.
 				__args [0] = new JValue (value);
-				if (((object) this).GetType () == ThresholdType) {
+				if (GetType () == ThresholdType) {
 					JNIEnv.CallVoidMethod  (Handle, id_setThreeDSecureIAVFormat_Lcom_zaltavex_IAVFormat_, __args);
 					GC.KeepAlive (value);
 				} else {
@@ -375,7 +375,7 @@ namespace Com.Zaltavex {
 					id_setThreeDSecureTransactionStatus_Lcom_zaltavex_ThreeDSecureTransactionStatus_ = JNIEnv.GetMethodID (class_ref, "setThreeDSecureTransactionStatus", "(Lcom/zaltavex/ThreeDSecureTransactionStatus;)V");
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (value);
-				if (((object) this).GetType () == ThresholdType) {
+				if (GetType () == ThresholdType) {
 					JNIEnv.CallVoidMethod  (Handle, id_setThreeDSecureTransactionStatus_Lcom_zaltavex_ThreeDSecureTransactionStatus_, __args);
 					GC.KeepAlive (value);
 				} else {
@@ -485,5 +485,34 @@ namespace Com.Zaltavex {
 		}
 #pragma warning restore 0169
 
+		// The property whose handlers are above.
+		static IntPtr id_getThreeDSecureXIDFormat;
+		static IntPtr id_setThreeDSecureXIDFormat_Lcom_zaltavex_XIDFormat_;
+		public virtual unsafe global::Com.Zaltavex.XIDFormat ThreeDSecureXIDFormat {
+			[Register ("getThreeDSecureXIDFormat", "()Lcom/zaltavex/XIDFormat;", "GetGetThreeDSecureXIDFormatHandler")]
+			get {
+				if (id_getThreeDSecureXIDFormat == IntPtr.Zero)
+					id_getThreeDSecureXIDFormat = JNIEnv.GetMethodID (class_ref, "getThreeDSecureXIDFormat", "()Lcom/zaltavex/XIDFormat;");
+				if (((object) this).GetType () == ThresholdType)
+					return global::Java.Lang.Object.GetObject<global::Com.Zaltavex.XIDFormat> (JNIEnv.CallObjectMethod  (Handle, id_getThreeDSecureXIDFormat), JniHandleOwnership.TransferLocalRef);
+				else
+					return global::Java.Lang.Object.GetObject<global::Com.Zaltavex.XIDFormat> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getThreeDSecureXIDFormat", "()Lcom/zaltavex/XIDFormat;")), JniHandleOwnership.TransferLocalRef);
+			}
+
+			[Register ("setThreeDSecureXIDFormat", "(Lcom/zaltavex/XIDFormat;)V", "GetSetThreeDSecureXIDFormat_Lcom_zaltavex_XIDFormat_Handler")]
+			set {
+				if (id_setThreeDSecureXIDFormat_Lcom_zaltavex_XIDFormat_ == IntPtr.Zero)
+					id_setThreeDSecureXIDFormat_Lcom_zaltavex_XIDFormat_ = JNIEnv.GetMethodID (class_ref, "setThreeDSecureXIDFormat", "(Lcom/zaltavex/XIDFormat;)V");
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (value);
+				if (GetType () == ThresholdType) {
+					JNIEnv.CallVoidMethod  (Handle, id_setThreeDSecureXIDFormat_Lcom_zaltavex_XIDFormat_, __args);
+					GC.KeepAlive (value);
+				} else {
+					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setThreeDSecureXIDFormat", "(Lcom/zaltavex/XIDFormat;)V"), __args);
+					GC.KeepAlive (value);
+				}
+			}
+		}
 	}
 }
