@@ -20,7 +20,7 @@ namespace Com.Zaltavex {
 				// managed subclass instead gets a nonvirtual call on ThresholdClass so that
 				// base.get reaches the Java method rather than recursing back into the managed
 				// override.
-				if (((object) this).GetType () == ThresholdType)
+				if (GetType () == ThresholdType)
 					return global::Java.Lang.Object.GetObject<global::Com.Zaltavex.ThreeDSecureCardHolderEnrolled> (JNIEnv.CallObjectMethod  (Handle, id_getThreeDSecureCardHolderEnrolled), JniHandleOwnership.TransferLocalRef);
 				else
 					return global::Java.Lang.Object.GetObject<global::Com.Zaltavex.ThreeDSecureCardHolderEnrolled> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getThreeDSecureCardHolderEnrolled", "()Lcom/zaltavex/ThreeDSecureCardHolderEnrolled;")), JniHandleOwnership.TransferLocalRef);
@@ -100,7 +100,7 @@ namespace Com.Zaltavex {
 					id_getThreeDSecureECI = JNIEnv.GetMethodID (class_ref, "getThreeDSecureECI", "()Ljava/lang/String;");
 				// The returned local reference is handed to GetString with TransferLocalRef, which
 				// frees it after copying, so the caller holds only a managed string.
-				if (((object) this).GetType () == ThresholdType)
+				if (GetType () == ThresholdType)
 					return JNIEnv.GetString (JNIEnv.CallObjectMethod  (Handle, id_getThreeDSecureECI), JniHandleOwnership.TransferLocalRef);
 				else
 					return JNIEnv.GetString (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getThreeDSecureECI", "()Ljava/lang/String;")), JniHandleOwnership.TransferLocalRef);
@@ -116,7 +116,7 @@ namespace Com.Zaltavex {
 				try {
 					JValue* __args = stackalloc JValue [1];
 					__args [0] = new JValue (native_value);
-					if (((object) this).GetType () == ThresholdType)
+					if (GetType () == ThresholdType)
 						JNIEnv.CallVoidMethod  (Handle, id_setThreeDSecureECI_Ljava_lang_String_, __args);
 					else
 						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setThreeDSecureECI", "(Ljava/lang/String;)V"), __args);
@@ -167,7 +167,7 @@ namespace Com.Zaltavex {
 			get {
 				if (id_getThreeDSecureIAV == IntPtr.Zero)
 					id_getThreeDSecureIAV = JNIEnv.GetMethodID (class_ref, "getThreeDSecureIAV", "()Ljava/lang/String;");
-				if (((object) this).GetType () == ThresholdType)
+				if (GetType () == ThresholdType)
 					return JNIEnv.GetString (JNIEnv.CallObjectMethod  (Handle, id_getThreeDSecureIAV), JniHandleOwnership.TransferLocalRef);
 				else
 					return JNIEnv.GetString (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getThreeDSecureIAV", "()Ljava/lang/String;")), JniHandleOwnership.TransferLocalRef);
@@ -183,7 +183,7 @@ namespace Com.Zaltavex {
 				try {
 					JValue* __args = stackalloc JValue [1];
 					__args [0] = new JValue (native_value);
-					if (((object) this).GetType () == ThresholdType)
+					if (GetType () == ThresholdType)
 						JNIEnv.CallVoidMethod  (Handle, id_setThreeDSecureIAV_Ljava_lang_String_, __args);
 					else
 						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setThreeDSecureIAV", "(Ljava/lang/String;)V"), __args);
@@ -233,7 +233,7 @@ namespace Com.Zaltavex {
 			get {
 				if (id_getThreeDSecureIAVAlgorithm == IntPtr.Zero)
 					id_getThreeDSecureIAVAlgorithm = JNIEnv.GetMethodID (class_ref, "getThreeDSecureIAVAlgorithm", "()Ljava/lang/String;");
-				if (((object) this).GetType () == ThresholdType)
+				if (GetType () == ThresholdType)
 					return JNIEnv.GetString (JNIEnv.CallObjectMethod  (Handle, id_getThreeDSecureIAVAlgorithm), JniHandleOwnership.TransferLocalRef);
 				else
 					return JNIEnv.GetString (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getThreeDSecureIAVAlgorithm", "()Ljava/lang/String;")), JniHandleOwnership.TransferLocalRef);
@@ -248,7 +248,7 @@ namespace Com.Zaltavex {
 				try {
 					JValue* __args = stackalloc JValue [1];
 					__args [0] = new JValue (native_value);
-					if (((object) this).GetType () == ThresholdType)
+					if (GetType () == ThresholdType)
 						JNIEnv.CallVoidMethod  (Handle, id_setThreeDSecureIAVAlgorithm_Ljava_lang_String_, __args);
 					else
 						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setThreeDSecureIAVAlgorithm", "(Ljava/lang/String;)V"), __args);
@@ -299,7 +299,7 @@ namespace Com.Zaltavex {
 			get {
 				if (id_getThreeDSecureIAVFormat == IntPtr.Zero)
 					id_getThreeDSecureIAVFormat = JNIEnv.GetMethodID (class_ref, "getThreeDSecureIAVFormat", "()Lcom/zaltavex/IAVFormat;");
-				if (((object) this).GetType () == ThresholdType)
+				if (GetType () == ThresholdType)
 					return global::Java.Lang.Object.GetObject<global::Com.Zaltavex.IAVFormat> (JNIEnv.CallObjectMethod  (Handle, id_getThreeDSecureIAVFormat), JniHandleOwnership.TransferLocalRef);
 				else
 					return global::Java.Lang.Object.GetObject<global::Com.Zaltavex.IAVFormat> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getThreeDSecureIAVFormat", "()Lcom/zaltavex/IAVFormat;")), JniHandleOwnership.TransferLocalRef);
@@ -363,7 +363,7 @@ namespace Com.Zaltavex {
 			get {
 				if (id_getThreeDSecureTransactionStatus == IntPtr.Zero)
 					id_getThreeDSecureTransactionStatus = JNIEnv.GetMethodID (class_ref, "getThreeDSecureTransactionStatus", "()Lcom/zaltavex/ThreeDSecureTransactionStatus;");
-				if (((object) this).GetType () == ThresholdType)
+				if (GetType () == ThresholdType)
 					return global::Java.Lang.Object.GetObject<global::Com.Zaltavex.ThreeDSecureTransactionStatus> (JNIEnv.CallObjectMethod  (Handle, id_getThreeDSecureTransactionStatus), JniHandleOwnership.TransferLocalRef);
 				else
 					return global::Java.Lang.Object.GetObject<global::Com.Zaltavex.ThreeDSecureTransactionStatus> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getThreeDSecureTransactionStatus", "()Lcom/zaltavex/ThreeDSecureTransactionStatus;")), JniHandleOwnership.TransferLocalRef);
@@ -426,7 +426,7 @@ namespace Com.Zaltavex {
 			get {
 				if (id_getThreeDSecureXID == IntPtr.Zero)
 					id_getThreeDSecureXID = JNIEnv.GetMethodID (class_ref, "getThreeDSecureXID", "()Ljava/lang/String;");
-				if (((object) this).GetType () == ThresholdType)
+				if (GetType () == ThresholdType)
 					return JNIEnv.GetString (JNIEnv.CallObjectMethod  (Handle, id_getThreeDSecureXID), JniHandleOwnership.TransferLocalRef);
 				else
 					return JNIEnv.GetString (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getThreeDSecureXID", "()Ljava/lang/String;")), JniHandleOwnership.TransferLocalRef);
@@ -442,7 +442,7 @@ namespace Com.Zaltavex {
 				try {
 					JValue* __args = stackalloc JValue [1];
 					__args [0] = new JValue (native_value);
-					if (((object) this).GetType () == ThresholdType)
+					if (GetType () == ThresholdType)
 						JNIEnv.CallVoidMethod  (Handle, id_setThreeDSecureXID_Ljava_lang_String_, __args);
 					else
 						JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setThreeDSecureXID", "(Ljava/lang/String;)V"), __args);
@@ -493,7 +493,7 @@ namespace Com.Zaltavex {
 			get {
 				if (id_getThreeDSecureXIDFormat == IntPtr.Zero)
 					id_getThreeDSecureXIDFormat = JNIEnv.GetMethodID (class_ref, "getThreeDSecureXIDFormat", "()Lcom/zaltavex/XIDFormat;");
-				if (((object) this).GetType () == ThresholdType)
+				if (GetType () == ThresholdType)
 					return global::Java.Lang.Object.GetObject<global::Com.Zaltavex.XIDFormat> (JNIEnv.CallObjectMethod  (Handle, id_getThreeDSecureXIDFormat), JniHandleOwnership.TransferLocalRef);
 				else
 					return global::Java.Lang.Object.GetObject<global::Com.Zaltavex.XIDFormat> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getThreeDSecureXIDFormat", "()Lcom/zaltavex/XIDFormat;")), JniHandleOwnership.TransferLocalRef);
