@@ -11,7 +11,7 @@ namespace Lorvonia.AppAndroid.UiHelpers
 	{
 		private const string ChannelId = "lorvonia_bookings";
 
-		public string EnableNotifcationsMessage
+		public string EnableNotificationsMessage
 		{
 			get { return "Notifications are turned off for this app. Turn them on in your phone's settings to receive booking reminders."; }
 		}

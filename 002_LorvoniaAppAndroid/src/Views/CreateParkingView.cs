@@ -38,7 +38,7 @@ namespace Lorvonia.AppAndroid.Views
             // setup.
             VM.DisplaySelectDateCallback = new EventHandler<bool>(DisplaySelectDate);
             VM.DisplaySelectTimeCallback = new EventHandler<bool>(DisplaySelectTime);
-            VM.DisplayRailInfoCallback = new EventHandler<bool>(DispalyRailInfo);
+            VM.DisplayRailInfoCallback = new EventHandler<bool>(DisplayRailInfo);
             VM.Setup();
         }
 
@@ -93,7 +93,7 @@ namespace Lorvonia.AppAndroid.Views
             return result;
         }
 
-        public void DispalyRailInfo(object sender, bool display)
+        public void DisplayRailInfo(object sender, bool display)
         {
             TableRow RailNumberRow = FindViewById<TableRow>(Resource.Id.tableRowRailInfo);
 

@@ -24,7 +24,7 @@ namespace Lorvonia.AppAndroid.Views
         /// <summary>
         /// Starts at 0,0 and keeps those coordinates until a location fix arrives.
         /// </summary>
-        SimpleLocaiton _userLocation = new SimpleLocaiton(0, 0);
+        SimpleLocation _userLocation = new SimpleLocation(0, 0);
         /// <summary>
         /// Requested together in one call, so the user sees one system prompt for the whole group.
         /// Order matters: OnRequestPermissionsResult reads only the first result, which belongs to

@@ -25,7 +25,7 @@ namespace Lorvonia.AppAndroid.Views
         /// Holds 0,0 until a fix is found. The list can be loaded with these coordinates before a
         /// real position is known.
         /// </summary>
-        SimpleLocaiton _userLocation = new SimpleLocaiton(0, 0);
+        SimpleLocation _userLocation = new SimpleLocation(0, 0);
         /// <summary>
         /// Same group as the other screens. The first entry, coarse location, is the one checked in
         /// the result callback.

@@ -29,7 +29,7 @@ namespace Lorvonia.AppAndroid.Views
         /// Starts at (0, 0); a latitude of exactly 0 is treated as "no fix yet", so a real fix on
         /// the equator is ignored by Find Me.
         /// </summary>
-        private SimpleLocaiton _userLocation=new SimpleLocaiton(0, 0);
+        private SimpleLocation _userLocation=new SimpleLocation(0, 0);
 
         private bool supportMapFragmentCreated = false;
         private Marker marker;

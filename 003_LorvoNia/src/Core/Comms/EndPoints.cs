@@ -74,7 +74,7 @@ namespace Lorvonia.Core.Comms
         /// Returns a ServiceResponse directly rather than a Task, so the caller waits for the call
         /// to finish. The optional dictionaries and the token may be left null.
         /// </summary>
-        ServiceResponse Get<T>(EndPoint endPoint, Dictionary<string, string> queryString = null, Dictionary<string, string> urlParamerts = null, string token = null);
+        ServiceResponse Get<T>(EndPoint endPoint, Dictionary<string, string> queryString = null, Dictionary<string, string> urlParameters = null, string token = null);
         ServiceResponse PostAsJsonAsync<T, TK>(EndPoint endPoint, TK data, string token = null);
         ServiceResponse PostAsync<T, TK>(EndPoint endPoint, TK data, string token = null, bool sendDataOnQueryString = false);
     }

@@ -11,7 +11,7 @@ namespace Lorvonia.Core.Converters
     /// </summary>
     public class CapacityToColourValueConverter : MvxColorValueConverter
     {
-        protected override MvxColor Convert(object value, object parameter, CultureInfo cultureulture)
+        protected override MvxColor Convert(object value, object parameter, CultureInfo culture)
         {
             var snum = value as int?;
 

@@ -421,7 +421,7 @@ namespace Lorvonia.Core.Data
 		public const string FindParking_FindMe = "Find me";
 		public const string FindParking_LocationCodeHint = "Location code";
 		public const string FindParking_YouAreHere = "You are here!";
-		public const string FindParking_Pleaseprovidelocaitoncode = "Please provide a location code";
+		public const string FindParking_Pleaseprovidelocationcode = "Please provide a location code";
 
         public const string EditProfile = "Edit profile";
 		public const string EditProfile_InstructionsWithCountry = "Edit your profile below";

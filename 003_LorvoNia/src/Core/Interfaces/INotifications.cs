@@ -4,7 +4,7 @@ namespace Lorvonia.Core.Interfaces
 {
     public interface INotifications
     {
-        string EnableNotifcationsMessage { get; }
+        string EnableNotificationsMessage { get; }
         void RequestLocalPermissions();
         bool AreLocalNotificationsEnabled();
         /// <summary>

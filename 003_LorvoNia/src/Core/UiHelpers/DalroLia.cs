@@ -293,11 +293,11 @@ namespace Lorvonia.Core.UiHelpers
 	/// <summary>
 	/// Bare latitude and longitude pair, in degrees.
 	/// </summary>
-	public class SimpleLocaiton
+	public class SimpleLocation
 	{
 		public double Latitude { get; set; }
 		public double Longitude { get; set; }
-        public SimpleLocaiton(double latitude, double longitude)
+        public SimpleLocation(double latitude, double longitude)
 		{
 			this.Latitude = latitude;
 			this.Longitude = longitude;

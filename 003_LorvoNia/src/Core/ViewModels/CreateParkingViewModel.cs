@@ -1095,7 +1095,7 @@ namespace Lorvonia.Core.ViewModels
                 }
                 else
                 {
-                    notificationsEnableMessage = Mvx.Resolve<INotifications>().EnableNotifcationsMessage;
+                    notificationsEnableMessage = Mvx.Resolve<INotifications>().EnableNotificationsMessage;
                 }
 
                 // An app rating is only offered if the login time plus 2 minutes is still later

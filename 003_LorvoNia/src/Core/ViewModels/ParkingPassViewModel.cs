@@ -661,7 +661,7 @@ namespace Lorvonia.Core.ViewModels
                 else
                 {
                     // enableNotificationsMsg is filled here but not read anywhere in this method.
-                    enableNotificationsMsg = Mvx.Resolve<INotifications>().EnableNotifcationsMessage;
+                    enableNotificationsMsg = Mvx.Resolve<INotifications>().EnableNotificationsMessage;
                 }
 
                 ShowBookingSuccessfulView();
