@@ -291,8 +291,7 @@ namespace Lorvonia.Core.Services
                 UserGetNotesResult serviceResult = new UserGetNotesResult();
                 if (DalroLiaTrackingSessions == null) { DalroLiaTrackingSessions = new ObservableCollection<DalroLiaTrackNote>(); } else { DalroLiaTrackingSessions.Clear(); }
                 UserManagementService _userManagementService = (UserManagementService)Mvx.GetSingleton<IUserManagementService>();
-                // NoteTypes - System 1, Legal 2, UserSupport 3, Finance 4, Campaigns 5
-                serviceResult = _userManagementService.GetNotes(AccessToken, 5, UserId, 0, 20); // Get the most recent 20
+                serviceResult = _userManagementService.GetNotes(AccessToken, (int)NoteTypes.Medisynq_user_tracking, UserId, 0, 20); // Get the most recent 20
                 if (serviceResult.Success)
                 {
                     DalroLiaRates dalroLiaRates = new DalroLiaRates();

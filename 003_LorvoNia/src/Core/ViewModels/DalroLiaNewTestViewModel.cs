@@ -663,7 +663,7 @@ namespace Lorvonia.Core.ViewModels
 
 					// The result note is attached to the booking's transaction with note type 6,
 					// while the track note below goes to the user id with type 5.
-					_userAddNoteResult = _userManagementService.AddNote(_userProfileStore.AccessToken,SelectedReasonText,jsonBody,6,_parkingCreateBookingResult.BookingResponse.TransactionId,-1);
+					_userAddNoteResult = _userManagementService.AddNote(_userProfileStore.AccessToken,SelectedReasonText,jsonBody,(int)NoteTypes.Covisure_test,_parkingCreateBookingResult.BookingResponse.TransactionId,-1);
 					UserAddNoteResult resultNoteResult = _userAddNoteResult;
 
 					// note to track tab
@@ -686,7 +686,7 @@ namespace Lorvonia.Core.ViewModels
 
 					jsonBody = JsonConvert.SerializeObject (_dalroLiaTrackLongNote);
 
-					_userAddNoteResult = _userManagementService.AddNote(_userProfileStore.AccessToken,PostCodePlace,jsonBody,5,_userProfileStore.UserId,-1);
+					_userAddNoteResult = _userManagementService.AddNote(_userProfileStore.AccessToken,PostCodePlace,jsonBody,(int)NoteTypes.Medisynq_user_tracking,_userProfileStore.UserId,-1);
 					if (!resultNoteResult.Success) {
 						_userAddNoteResult = resultNoteResult;
 					}

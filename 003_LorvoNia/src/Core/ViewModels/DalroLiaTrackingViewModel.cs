@@ -413,7 +413,7 @@ namespace Lorvonia.Core.ViewModels
                 // name is also sent separately as the note title.
                 longNote = Newtonsoft.Json.JsonConvert.SerializeObject(_dalroLiaTrackLongNote);
 
-                _userAddNoteResult = _userManagementService.AddNote(_userProfileStore.AccessToken, PostCodePlace, longNote, 5, _userProfileStore.UserId, -1);
+                _userAddNoteResult = _userManagementService.AddNote(_userProfileStore.AccessToken, PostCodePlace, longNote, (int)NoteTypes.Medisynq_user_tracking, _userProfileStore.UserId, -1);
             }
             catch (Exception ex)
             {

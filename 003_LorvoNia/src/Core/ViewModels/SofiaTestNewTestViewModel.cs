@@ -567,7 +567,7 @@ namespace Lorvonia.Core.ViewModels
                     _userAddNoteResult = _userManagementService.AddNote(_userProfileStore.AccessToken,
                         SelectedReasonText,
                         serialisedObject,
-                        7,
+                        (int)NoteTypes.Sofia_test,
                         _parkingCreateBookingResult.BookingResponse.TransactionId,
                         -1);
                     if (!_userAddNoteResult.Success) return;
@@ -593,7 +593,7 @@ namespace Lorvonia.Core.ViewModels
                     _userAddNoteResult = _userManagementService.AddNote(_userProfileStore.AccessToken,
                         PostCodePlace,
                         serialisedObject,
-                        5,
+                        (int)NoteTypes.Medisynq_user_tracking,
                         _userProfileStore.UserId,
                         -1);
                 }
