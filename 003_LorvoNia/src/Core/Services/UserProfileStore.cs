@@ -881,7 +881,7 @@ namespace Lorvonia.Core.Services
             {
                 if (Permits == null) { Permits = new ObservableCollection<Permit>(); } else { Permits.Clear(); }
                 UserManagementService _userManagementService = (UserManagementService)Mvx.GetSingleton<IUserManagementService>();
-                serviceResult = _userManagementService.GetActivePermits(AccessToken, (int)4);
+                serviceResult = _userManagementService.GetActivePermits(AccessToken, Data.Constants.ClientId);
                 if (serviceResult.Success)
                 {
                     foreach (LorvoNia.Common.DomainEntities.Permit.UserPermit dPermit in serviceResult.ActivePermits.ActivePermits)
@@ -920,7 +920,7 @@ namespace Lorvonia.Core.Services
             {
                 if (PermitTypes == null) { PermitTypes = new List<LorvoNia.Common.DomainEntities.Permit.PermitType>(); } else { PermitTypes.Clear(); }
                 PermitService _permitService = (PermitService)Mvx.GetSingleton<IPermitsService>();
-                serviceResult = _permitService.GetPermitTypes(AccessToken, RequestedParkingSessionDetails.PermitId, (int)4, "", "");
+                serviceResult = _permitService.GetPermitTypes(AccessToken, RequestedParkingSessionDetails.PermitId, Data.Constants.ClientId, "", "");
                 if (serviceResult.Success)
                 {
                     if (serviceResult.PermitTypes != null && serviceResult.PermitTypes.PermitTypes != null && serviceResult.PermitTypes.PermitTypes.Count > 0)
@@ -970,7 +970,7 @@ namespace Lorvonia.Core.Services
             {
                 if (VisitorPermitsUnused == null) { VisitorPermitsUnused = new ObservableCollection<VisitorPermitUnused>(); } else { VisitorPermitsUnused.Clear(); }
                 PermitService _permitService = (PermitService)Mvx.GetSingleton<IPermitsService>();
-                serviceResult = _permitService.VisitorPermitsGetUnused(AccessToken, (int)4);
+                serviceResult = _permitService.VisitorPermitsGetUnused(AccessToken, Data.Constants.ClientId);
                 if (serviceResult.Success)
                 {
                     foreach (UnusedVisitorPermit visitorPermit in serviceResult.UnusedVisitorPermits.UnusedCredits)

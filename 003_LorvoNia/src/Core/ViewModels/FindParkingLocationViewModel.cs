@@ -114,7 +114,7 @@ namespace Lorvonia.Core.ViewModels
             {
                 try
                 {
-                    _parkingGetActiveLocationsResult = _parkingService.GetActiveLocations(4);
+                    _parkingGetActiveLocationsResult = _parkingService.GetActiveLocations(Data.Constants.ClientId);
 
                 }
                 catch (Exception ex)

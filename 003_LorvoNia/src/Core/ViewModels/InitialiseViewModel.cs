@@ -316,7 +316,7 @@ namespace Lorvonia.Core.ViewModels
                 try
                 {
                     var parkingService = (ParkingService)Mvx.GetSingleton<IParkingService>();
-                    occupancyResult = parkingService.GetOccupancy(4);
+                    occupancyResult = parkingService.GetOccupancy(Data.Constants.ClientId);
                 }
                 catch (Exception)
                 {

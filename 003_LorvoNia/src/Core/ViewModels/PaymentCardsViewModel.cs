@@ -284,7 +284,7 @@ namespace Lorvonia.Core.ViewModels
                 configurationResult = LoadAuthMerchant(_userProfileStore.RequestedParkingSessionDetails.LocationDetails.ClientId);
             } else
             {
-                configurationResult = LoadAuthMerchant(4);
+                configurationResult = LoadAuthMerchant(Data.Constants.ClientId);
             }
             if (!configurationResult)
             {

@@ -186,7 +186,7 @@ namespace Lorvonia.Core.ViewModels
                 {
                     // Reference and PIN are sent with -1 and 4; the service result replaces the
                     // shared field wholesale.
-                    _permitGetPermitTypesResult = _permitsService.GetPermitTypes(_userProfileStore.AccessToken, -1, 4, _reference, _pin);
+                    _permitGetPermitTypesResult = _permitsService.GetPermitTypes(_userProfileStore.AccessToken, -1, Data.Constants.ClientId, _reference, _pin);
 
                     if (_permitGetPermitTypesResult.Success)
                     {
@@ -298,7 +298,7 @@ namespace Lorvonia.Core.ViewModels
             try
             {
                 //  Add the active permit to the server and get the result back
-                _userAddPermitResult = _userManagementService.AddPermit(_userProfileStore.AccessToken, _reference, _pin, _name, 4);
+                _userAddPermitResult = _userManagementService.AddPermit(_userProfileStore.AccessToken, _reference, _pin, _name, Data.Constants.ClientId);
             }
             catch (Exception ex)
             {
