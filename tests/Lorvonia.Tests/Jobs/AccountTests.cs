@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Lorvonia.Tests.Jobs
 {
-    /// <summary>Account jobs J2-J13: sign up, terms, passwords, profile, preferences, sign out, support, web pages, app update.</summary>
+    /// <summary>Account jobs: sign up, terms, passwords, profile, preferences, sign out, support, web pages, app update.</summary>
     public class AccountTests
     {
         private static UserRec User(AppSession app, string email)

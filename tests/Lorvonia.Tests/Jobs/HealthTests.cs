@@ -8,13 +8,13 @@ using Xunit;
 namespace Lorvonia.Tests.Jobs
 {
     /// <summary>
-    /// The health screens (J35-J43). The menu hides them, so each is opened as the code opens it: a
+    /// The health screens. The menu hides them, so each is opened as the code opens it: a
     /// lorvonia_&lt;MainViews&gt; link in the generic web view (Special offers).
     /// </summary>
     public class HealthTests
     {
         [Fact]
-        public void J35_MyTestResultsListTheRecordedTestAfterTheNextLoginAndOpenItsResultPage()
+        public void MyTestResultsListTheRecordedTestAfterTheNextLoginAndOpenItsResultPage()
         {
             using (var app = LoggedIn())
             {
@@ -31,7 +31,7 @@ namespace Lorvonia.Tests.Jobs
         }
 
         [Fact]
-        public void J36_CovisureTestNeedsAReasonThenIsSavedWithItsNotesAndPhotoAndTheNextStartsClean()
+        public void CovisureTestNeedsAReasonThenIsSavedWithItsNotesAndPhotoAndTheNextStartsClean()
         {
             using (var app = LoggedIn())
             {
@@ -71,7 +71,7 @@ namespace Lorvonia.Tests.Jobs
         }
 
         [Fact]
-        public void J37_SofiaTestNeedsTheClinicThenIsSavedAtItsLocation()
+        public void SofiaTestNeedsTheClinicThenIsSavedAtItsLocation()
         {
             using (var app = LoggedIn())
             {
@@ -91,7 +91,7 @@ namespace Lorvonia.Tests.Jobs
         }
 
         [Fact]
-        public void J38_VaccinationNeedsAVaccineThenIsSavedWithItsNotes()
+        public void VaccinationNeedsAVaccineThenIsSavedWithItsNotes()
         {
             using (var app = LoggedIn())
             {
@@ -111,7 +111,7 @@ namespace Lorvonia.Tests.Jobs
         }
 
         [Fact]
-        public void J39_MyVaccinationsOpenTheRecordFromItsNote()
+        public void MyVaccinationsOpenTheRecordFromItsNote()
         {
             using (var app = LoggedIn())
             {
@@ -128,7 +128,7 @@ namespace Lorvonia.Tests.Jobs
         }
 
         [Fact]
-        public void J40_TrackingListsTheServersNotesAndSavesAMovementOnceItHasADate()
+        public void TrackingListsTheServersNotesAndSavesAMovementOnceItHasADate()
         {
             using (var app = LoggedIn(Track("Colchester", 100, 51.8959, 0.8919, 1)))
             {
@@ -153,7 +153,7 @@ namespace Lorvonia.Tests.Jobs
         }
 
         [Fact]
-        public void J41_TrackingHistoryMapShowsAMarkerForEachNoteOnTheServer()
+        public void TrackingHistoryMapShowsAMarkerForEachNoteOnTheServer()
         {
             using (var app = LoggedIn(Track("Colchester", 100, 51.8959, 0.8919, 1), Track("Chelmsford", 1, 51.7356, 0.4685, 0)))
             {
@@ -166,7 +166,7 @@ namespace Lorvonia.Tests.Jobs
         }
 
         [Fact]
-        public void J42_RiskProfileRejectsAnUnknownAddressThenSavesProfileAndAnswers()
+        public void RiskProfileRejectsAnUnknownAddressThenSavesProfileAndAnswers()
         {
             using (var app = new AppSession())
             {
@@ -206,7 +206,7 @@ namespace Lorvonia.Tests.Jobs
         }
 
         [Fact]
-        public void J43_PickAPlaceNeedsASearchThenFindMeGivesTheDevicePositionToTheCallingScreen()
+        public void PickAPlaceNeedsASearchThenFindMeGivesTheDevicePositionToTheCallingScreen()
         {
             using (var app = LoggedIn())
             {

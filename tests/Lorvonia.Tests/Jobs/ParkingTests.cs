@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Lorvonia.Tests.Jobs
 {
-    /// <summary>Parking (J22-J30): home sessions and their row menu, car park search and map, booking, extension, receipt, refund, pass.</summary>
+    /// <summary>Parking: home sessions and their row menu, car park search and map, booking, extension, receipt, refund, pass.</summary>
     public class ParkingTests
     {
         [Fact]

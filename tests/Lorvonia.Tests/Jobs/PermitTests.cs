@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Lorvonia.Tests.Jobs
 {
-    /// <summary>Permits and visitor credits (J31-J34): the home screen's Visitors button, the visitor screen and the permits screen.</summary>
+    /// <summary>Permits and visitor credits: the home screen's Visitors button, the visitor screen and the permits screen.</summary>
     public class PermitTests
     {
         [Fact]

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Lorvonia.Tests.Jobs
 {
-    /// <summary>Vehicles and payment cards (J14-J21), reached from the main menu by a new user.</summary>
+    /// <summary>Vehicles and payment cards, reached from the main menu by a new user.</summary>
     public class VehicleCardTests
     {
         [Fact]
