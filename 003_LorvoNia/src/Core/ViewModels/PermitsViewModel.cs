@@ -241,12 +241,12 @@ namespace Lorvonia.Core.ViewModels
             {
                 // A new collection is assigned through PermitsList so the setter stores it and
                 // raises the change notification. Stored permits are copied field by field.
-                var newVehiclesList = new ObservableCollection<Permit>();
+                var newPermitsList = new ObservableCollection<Permit>();
 
                 //  Copy the current stored permits in to this temporary permits collection
                 for (var i = 0; i < _userProfileStore.Permits.Count; i++)
                 {
-                    newVehiclesList.Add(new Permit
+                    newPermitsList.Add(new Permit
                     {
                         PermitId = _userProfileStore.Permits[i].PermitId,
                         Description = _userProfileStore.Permits[i].Description,
@@ -256,7 +256,7 @@ namespace Lorvonia.Core.ViewModels
                 }
 
                 // The newly linked permit goes at index 0, so it appears first in the list.
-                newVehiclesList.Insert(0, new Permit
+                newPermitsList.Insert(0, new Permit
                 {
                     PermitId = _userAddPermitResult.PermitId,
                     Description = _userAddPermitResult.Description,
@@ -264,7 +264,7 @@ namespace Lorvonia.Core.ViewModels
                     Password = _userAddPermitResult.Password
                 });
 
-                PermitsList = newVehiclesList;
+                PermitsList = newPermitsList;
 
                 // The inputs and pending reference are cleared only on success, so a failed
                 // attempt keeps them for a retry.
