@@ -50,7 +50,7 @@ namespace Lorvonia.AppAndroid.Views
             vm.ButtonAgeX = locationX;
             vm.ButtonAgeY = location[1] - statusbarheight;
 
-            Button btnVeryHighRisk = FindViewById<Button>(Resource.Id.row_profile_detail_age_radio_group_show);
+            Button btnVeryHighRisk = FindViewById<Button>(Resource.Id.btnVeryHighRisk);
             btnVeryHighRisk.GetLocationInWindow(location);
             vm.ButtonVeryHighRiskX = locationX;
             vm.ButtonVeryHighRiskY = location[1] - statusbarheight;
